@@ -1,0 +1,21 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Holds no behaviour of its own; both Unity callbacks are empty.
+/// </summary>
+public class AnimScript : MonoBehaviour
+{
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+
+}

@@ -1,0 +1,12 @@
+namespace AssemblyCSharp
+{
+	/// <summary>
+	/// Holds no behaviour.
+	/// </summary>
+	public class Empty
+	{
+		public Empty()
+		{
+		}
+	}
+}

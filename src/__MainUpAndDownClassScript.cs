@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class __MainUpAndDownClassScript : MonoBehaviour {
+
+	public static bool isOneTime = true;
+	public GameObject followObject;
+	public GameObject playText;
+
+	public float speed = 0.01f;
+	private Vector3 velocity = Vector3.zero;
+
+	void Start()
+	{
+		Instantiate(playText, new Vector3(0,0,0), Quaternion.identity);
+	}
+
+	void Update () {
+
+		// SmoothStep(0, 1, 0.01) is about 0.0003, so each frame covers that fraction of the
+		// remaining angle.
+		transform.rotation = Quaternion.Slerp (transform.rotation, followObject.transform.rotation, Mathf.SmoothStep(0.0f, 1.0f, speed));
+
+		// Only z is compared, in 0–360 degrees, so tilts across 0 differ by nearly 360 and never
+		// snap.
+		var mainDifferenceY = followObject.transform.rotation.eulerAngles.z-transform.rotation.eulerAngles.z;
+
+		if (mainDifferenceY > 0) 
+		{
+			if (mainDifferenceY < 0.1f) 
+			{
+				transform.rotation = followObject.transform.rotation;
+			}
+		}
+		if (mainDifferenceY < 0) 
+		{
+			if (mainDifferenceY > -0.1f) 
+			{
+				transform.rotation = followObject.transform.rotation;
+			}
+		}
+	}
+}
