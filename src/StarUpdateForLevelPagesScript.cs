@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StarUpdateForLevelPagesScript : MonoBehaviour {
+
+	public static int levelNumbers;
+}
