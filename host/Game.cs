@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -16,6 +17,7 @@ namespace Host
 		public static void Start(string scene, int seed = 1)
 		{
 			Player.Reset();
+			FreshStatics();
 			UnityEngine.Random.InitState(seed);
 			Player.SceneNames = SceneNames.ToList();
 			Player.SceneBuilder = Scenes.Build;
@@ -23,6 +25,19 @@ namespace Host
 			Screen.height = 800;
 			Application.platform = RuntimePlatform.Android;
 			Player.LoadScene(scene);
+		}
+
+		static List<(FieldInfo f, object v)> firstStatics;
+
+		/// <summary>The game's static fields as a new process has them (tests start the game many times in one).</summary>
+		static void FreshStatics()
+		{
+			if (firstStatics == null)
+				firstStatics = typeof(MyScript1).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+					.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
+			foreach (var (f, v) in firstStatics)
+				f.SetValue(null, v is System.Collections.IList l ? Activator.CreateInstance(v.GetType(), l) : v);
 		}
 
 		/// <summary>Runs one command of the start's input.</summary>
