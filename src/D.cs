@@ -16,7 +16,12 @@ public class D {
 	[Conditional("DEBUG_LEVEL_ERROR")]
 	[Conditional("DEBUG_LEVEL_WARN")]
 	public static void log(object format, params object[] paramList)
-	{
+	{	if (format is string) {
+			UnityEngine.Debug.Log( string.Format(format as string, paramList) );
+		}
+		else {
+			UnityEngine.Debug.Log( format );
+		}
 	}
 
 	/// <summary>

@@ -11,6 +11,11 @@ public class _D
 	[Conditional("DEBUG_LEVEL_LOG"), Conditional("DEBUG_LEVEL_ERROR"), Conditional("DEBUG_LEVEL_WARN")]
 	public static void log (object format, params object[] paramList)
 	{
+		if (format is string) {
+			Debug.Log (string.Format (format as string, paramList));
+		} else {
+			Debug.Log (format);
+		}
 	}
 
 	[Conditional("DEBUG_LEVEL_WARN"), Conditional("DEBUG_LEVEL_ERROR")]

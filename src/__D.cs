@@ -7,13 +7,18 @@ public class __D {
 	
 	/// <summary>
 	/// Calls are stripped at compile time, arguments included, unless one of these symbols is
-	/// defined. The body is empty, so log does nothing even then.
+	/// defined.
 	/// </summary>
 	[Conditional("DEBUG_LEVEL_LOG")]
 	[Conditional("DEBUG_LEVEL_WARN")]
 	[Conditional("DEBUG_LEVEL_ERROR")]
 	public static void log( object format, params object[] paramList ){
-
+		if( format is string ){
+			Debug.Log( string.Format( format as string, paramList ) );
+		}
+		else{
+			Debug.Log( format );
+		}
 	}
 
 	

@@ -1,0 +1,59 @@
+#define DEBUG_LEVEL_WARN
+using Host;
+using UnityEngine;
+using Xunit;
+
+public class HelpersTests
+{
+	[Fact]
+	public void ConditionalLoggingWritesThroughTheEngineLogWhenItsSymbolIsDefined()
+	{
+		Game.Start("ALL_Game");
+		D.log("level {0}", 3);
+		_D.warn("moves {0}", 2);
+		__D.log(7);
+		// DEBUG_LEVEL_ERROR is not defined here: the call compiles out.
+		D.error("gone");
+		Assert.Equal(new[] { "level 3", "Warning: moves 2", "7" }, Player.Log.GetRange(1, 3));
+		Assert.DoesNotContain(Player.Log, l => l.Contains("gone"));
+	}
+
+	[Fact]
+	public void DrawLineDrawsARotatedTextureAndRestoresTheGuiState()
+	{
+		Game.Start("ALL_Game");
+		var before = GUI.matrix;
+		GUI.color = Color.white;
+		Drawing.DrawLine(new Vector2(10, 10), new Vector2(10, 30), Color.red, 2);
+		// A vertical line of length 20: the unit texture turned 90 degrees and stretched.
+		Assert.Single(GUI.Drawn);
+		Assert.Contains("from (10.5, 10.0, 0.0) to (8.5, 30.0, 0.0) colour RGBA(1.00, 0.00, 0.00, 1.00)", GUI.Drawn[0]);
+		Assert.Equal(Color.white, GUI.color);
+		Assert.Equal(before[0, 0], GUI.matrix[0, 0]);
+		Assert.Equal(before[1, 3], GUI.matrix[1, 3]);
+	}
+
+	[Fact]
+	public void SetXAndMoveByMoveATransform()
+	{
+		Game.Start("ALL_Game");
+		var t = new GameObject("t").transform;
+		t.position = new Vector3(1, 2, 3);
+		ExtensionMethods.SetX(t, 5);
+		ExtensionMethods.MoveBy(t, 0, 5);
+		ExtensionMethods.MoveBy(t, new Vector3(0, 0, -3));
+		Assert.Equal(new Vector3(5, 7, 0), t.position);
+	}
+
+	[Fact]
+	public void ClearConsoleFindsTheEditorConsoleByNameAndClearsTheLog()
+	{
+		Game.Start("ALL_Game");
+		Debug.Log("something");
+		UsefulShortcuts.ClearConsole();
+		Assert.Empty(Player.Log);
+		Debug.Log("more");
+		__UsefulShortcuts.ClearConsole();
+		Assert.Empty(Player.Log);
+	}
+}
