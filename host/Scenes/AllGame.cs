@@ -106,7 +106,7 @@ namespace Host
 			var right = Obj("RightPanel", rightAnchor.transform, 208, 0);
 			var share = Add<FbNativeShareInvite>(left, f => { f.fbImageUrl = "https://example.com/bubble-icon.png"; f.gameLinkCaption = "Bubble Shooter"; f.gameLinkDescrp = "Pop the bubbles!"; f.gameInviteText = "Come and pop bubbles with me"; f.coinCollectAudio = new AudioClip("coinCollect"); });
 			Audio(left);
-			var lp = Add<LeftPanelScript>(left, l => { l.finalXPos = -60; l.speed = 0.2f; l.rightPanelObj = right; l.dailogSprite = dialogSprite; l.rateBtnObj = dialogRate; l.okBtnObj = ok; l.okBtnPos = new Vector3(0, -60, 0); });
+			var lp = Add<LeftPanelScript>(left, l => { l.finalXPos = -60; l.speed = 0.2f; l.rightPanelObj = right; l.dailogSprite = dialogSprite; l.rateBtnObj = dialogRate; l.okBtnObj = ok; l.okBtnPos = new Vector3(170, -100, 0); });
 			Button(ok, "okBtn", 100, 60, (lp, "onOkClick"));
 			Button(Obj("SoundBtn", left.transform, 0, 90), "soundOnBtn", 64, 64, (lp, "onSoundClick"));
 			Button(Obj("ShareBtn", left.transform, 0, 0), "shareBtn", 64, 64, (share, "onShareClick"));
