@@ -9,12 +9,13 @@ public class HelpersTests
 	public void ConditionalLoggingWritesThroughTheEngineLogWhenItsSymbolIsDefined()
 	{
 		Game.Start("ALL_Game");
+		int n = Player.Log.Count;
 		D.log("level {0}", 3);
 		_D.warn("moves {0}", 2);
 		__D.log(7);
 		// DEBUG_LEVEL_ERROR is not defined here: the call compiles out.
 		D.error("gone");
-		Assert.Equal(new[] { "level 3", "Warning: moves 2", "7" }, Player.Log.GetRange(1, 3));
+		Assert.Equal(new[] { "level 3", "Warning: moves 2", "7" }, Player.Log.GetRange(n, 3));
 		Assert.DoesNotContain(Player.Log, l => l.Contains("gone"));
 	}
 
