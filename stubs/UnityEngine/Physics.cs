@@ -118,6 +118,10 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		/// <summary>The project's layer collision matrix: pairs of layers that never touch.</summary>
+		static readonly bool[,] ignoredLayers = new bool[32, 32];
+		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { ignoredLayers[a, b] = ignoredLayers[b, a] = ignore; }
+		public static bool GetIgnoreLayerCollision(int a, int b) => ignoredLayers[a, b];
 
 		static List<Collider> Colliders() => Player.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents().OfType<Collider>()).Where(c => c.Live).ToList();
 
@@ -178,6 +182,7 @@ namespace UnityEngine
 					if (a == b || b.attachedRigidbody == ra) continue;
 					var rb = b.attachedRigidbody;
 					if (rb != null && b.id < a.id || !a.Live || !b.Live) continue;
+					if (ignoredLayers[a.gameObject.layer, b.gameObject.layer]) continue;
 					if (!Overlap(a, b, out Vector3 n, out float depth)) continue;
 					var key = (a, b);
 					now.Add(key);
