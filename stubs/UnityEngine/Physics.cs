@@ -158,7 +158,8 @@ namespace UnityEngine
 			int steps = Math.Max(1, Math.Min(20, (int)Math.Ceiling(fastest / 0.1f)));
 			for (int i = 0; i < steps; i++)
 			{
-				foreach (var r in bodies.Where(r => r))
+				// A body whose script destroyed it (or its rigidbody) on a contact moves no further.
+				foreach (var r in bodies.Where(r => r && !Player.DestroyPending(r) && !Player.DestroyPending(r.gameObject)))
 				{
 					if (r.useGravity) r.velocity += gravity * (dt / steps);
 					r.transform.position += r.velocity * (dt / steps);

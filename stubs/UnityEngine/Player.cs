@@ -141,6 +141,8 @@ namespace UnityEngine
 		/// <summary>Runs an action after a delay of game time, unless its owner is gone.</summary>
 		public static void Schedule(float delay, Object owner, Action act) => scheduled.Add((Time.time + delay, owner, act));
 		internal static void ScheduleDestroy(Object o, float t) => toDestroy.Add((o, Time.time + t));
+		/// <summary>Destroyed by a script this frame: gone before the engine's next physics step.</summary>
+		internal static bool DestroyPending(Object o) => toDestroy.Any(d => ReferenceEquals(d.obj, o) && d.at <= Time.time + 1e-5f);
 
 		static void DestroyNow(Object o)
 		{
