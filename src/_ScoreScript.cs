@@ -24,6 +24,7 @@ public class _ScoreScript : MonoBehaviour {
 	void Start () {
 		_scoreVal = 0f;
 		mScript = GameObject.Find ("MainObject").GetComponent<_MyScript1> ();
+		uSlider = scoreObj.GetComponent<UISlider>();
 
 		noOfMoveText = transform.GetChild (0).gameObject;
 		scoreText = transform.GetChild (1).gameObject;
