@@ -204,6 +204,7 @@ public class _CheckingScript : MonoBehaviour {
 			{
 				GetComponent<AudioSource>().Play();
 			}
+			_ScoreScript.isReadyProgress = true;
 
 			//- Instantiating the falling balls behavior.
 			unCheckScript.unlinkCheck(mScript);

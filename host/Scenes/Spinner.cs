@@ -70,7 +70,7 @@ namespace Host
 			var score = Obj("Score", null, 0, 9.3f);
 			Add<TextMesh>(Obj("MovesText", score.transform, -3.5f));
 			Add<TextMesh>(Obj("PointsText", score.transform, 3));
-			Add<_ScoreScript>(score, s => { s.scoreObj = progress; s.speedFact = 0.05f; });
+			Add<_ScoreScript>(score, s => { s.scoreObj = progress; s.speedFact = 0.02f; });
 
 			// The launcher, its girl, the aim line, the switch path of the waiting ball.
 			var girl = Obj("Girl", null, -5, -7);
