@@ -49,7 +49,7 @@ namespace Host
 				m.playText = playText;
 			});
 			Add<_SlideScript>(main, s => s.fraction = 0.083f);
-			Add<_MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.speed = 0.15f; });
+			Add<_MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.speed = 0.25f; });
 
 			var check = Obj("check");
 			Add<_CheckingScript>(check, c => { c.starParticle = SpinnerStarParticle(); c.Ten_PointObj = SpinnerTenPoint(); });
@@ -112,7 +112,7 @@ namespace Host
 			var fps = Obj("FPS", null, -5, 9.8f);
 			Add<TextMesh>(fps);
 			Add<_HUDFPS>(fps);
-			var reload = Obj("ReloadBtn", null, 5.2f, 9.3f);
+			var reload = Obj("ReloadBtn", null, -1.6f, -7.9f);
 			reload.layer = 5;
 			Sprite(reload, "reload");
 			Box(reload, 0.9f, 0.9f);
