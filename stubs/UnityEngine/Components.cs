@@ -94,10 +94,13 @@ namespace UnityEngine
 		public string lastTrigger;
 		/// <summary>What the game's clips do by animation events: trigger → (method on this object, after seconds). Set by the scene.</summary>
 		public List<(string trigger, string method, float delay)> events = new List<(string, string, float)>();
+		/// <summary>What the game's clips change on their object (scale, place, shown children): trigger → (change, after seconds). Set by the scene; trigger "" is the clip that plays when the object is enabled.</summary>
+		public List<(string trigger, Action<GameObject> change, float delay)> curves = new List<(string, Action<GameObject>, float)>();
 		internal override Component CloneFor(GameObject target)
 		{
 			var a = (Animator)base.CloneFor(target);
 			a.events = new List<(string, string, float)>(events);
+			a.curves = new List<(string, Action<GameObject>, float)>(curves);
 			typeof(Animator).GetField("parameters").SetValue(a, new Dictionary<string, object>(parameters));
 			return a;
 		}
@@ -106,7 +109,11 @@ namespace UnityEngine
 			lastTrigger = t;
 			foreach (var e in events.Where(e => e.trigger == t))
 				Player.Schedule(e.delay, this, () => { if (enabled && gameObject.activeInHierarchy) Player.Send(gameObject, e.method, null, true); });
+			foreach (var c in curves.Where(c => c.trigger == t))
+				Player.Schedule(c.delay, this, () => { if (enabled && gameObject.activeInHierarchy) c.change(gameObject); });
 		}
+		/// <summary>The object was enabled: its default clip ("") plays from the start.</summary>
+		internal void Enter() { if (events.Exists(e => e.trigger == "") || curves.Exists(c => c.trigger == "")) SetTrigger(""); }
 		public void SetInteger(string n, int v) => parameters[n] = v;
 		public void SetBool(string n, bool v) => parameters[n] = v;
 		public void SetFloat(string n, float v) => parameters[n] = v;

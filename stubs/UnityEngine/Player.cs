@@ -98,6 +98,7 @@ namespace UnityEngine
 		internal static void Awake(Component c)
 		{
 			if (c is MonoBehaviour m && !m.awoken && !Building) { m.awoken = true; Call(m, "Awake"); }
+			if (c is Animator a && !Building) a.Enter();
 		}
 		internal static void AwakeTree(GameObject g)
 		{
