@@ -154,7 +154,7 @@ namespace UnityEngine
 			int steps = Math.Max(1, Math.Min(20, (int)Math.Ceiling(fastest / 0.1f)));
 			for (int i = 0; i < steps; i++)
 			{
-				foreach (var r in bodies.Where(r => r))
+				foreach (var r in bodies.Where(r => r && !Player.DestroyedThisFrame(r)))
 				{
 					if (r.useGravity) r.velocity += gravity * (dt / steps);
 					r.transform.position += r.velocity * (dt / steps);
@@ -172,7 +172,7 @@ namespace UnityEngine
 			foreach (var a in all)
 			{
 				var ra = a.attachedRigidbody;
-				if (ra == null) continue;
+				if (ra == null || Player.DestroyedThisFrame(ra)) continue;
 				foreach (var b in all)
 				{
 					if (a == b || b.attachedRigidbody == ra) continue;

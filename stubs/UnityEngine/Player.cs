@@ -142,6 +142,8 @@ namespace UnityEngine
 		/// <summary>Runs an action after a delay of game time, unless its owner is gone.</summary>
 		public static void Schedule(float delay, Object owner, Action act) => scheduled.Add((Time.time + delay, owner, act));
 		internal static void ScheduleDestroy(Object o, float t) => toDestroy.Add((o, Time.time + t));
+		/// <summary>Destroyed by a script this frame (gone at the frame's end): physics no longer moves it.</summary>
+		internal static bool DestroyedThisFrame(Object o) => toDestroy.Exists(d => d.at <= Time.time + 1e-5f && (ReferenceEquals(d.obj, o) || o is Component c && ReferenceEquals(d.obj, c.gameObject)));
 
 		static void DestroyNow(Object o)
 		{
