@@ -81,6 +81,8 @@ namespace Host
 
 		static void Show(GameObject g, int depth, StringBuilder sb)
 		{
+			Vector3 scale = g.transform.lossyScale;
+			if (scale.x == 0 || scale.y == 0) return; // drawn at no size: not seen
 			var parts = new List<string>();
 			var sr = g.GetComponent<SpriteRenderer>();
 			if (sr != null && sr.enabled) parts.Add("sprite " + (sr.sprite ? sr.sprite.name : "(none)") + (sr.color != Color.white ? " " + sr.color : ""));

@@ -98,7 +98,6 @@ public class MyScript1 : MonoBehaviour {
 			PowerUpsManager.collectedballs=totalElements/PowerUpsManager.ballsTypeCount/2;
 			print("balls for enable=="+PowerUpsManager.collectedballs);
 
-				CurrentRowChecking.RowCountMethod(GetComponent<MyScript1>());
 				// All rows below the level start empty with -3. Odd rows have only 7 cells.
 				for(int i=NoOfRows;i<NoOfRows+NoOfMoves+1000;i++)
 				{
@@ -118,6 +117,7 @@ public class MyScript1 : MonoBehaviour {
 						}
 				}
 	
+			CurrentRowChecking.RowCountMethod(GetComponent<MyScript1>());
 			SlideScript.isSlideUp=true;
 			intI+=lines.Length;
 			iI=0;jJ=0;		

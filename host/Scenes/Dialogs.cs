@@ -95,7 +95,7 @@ namespace Host
 			Clip(pause, "ResetToInitial", 0f, g => g.transform.position = new Vector3(outX, c.y, -2));
 			var playOn = Child(pause, "PlayOnButton", 0, -1);
 			Button(playOn, "play_on", 2, 1, (Add<PlayOnBtnScript>(playOn), "OnPlayOnPressed"));
-			d.BackButton = Obj("BackButton", null, c.x + w - 0.6f, c.y - h + 0.6f, -1);
+			d.BackButton = Obj("BackButton", null, c.x + w - 0.6f, c.y - h + 0.6f, -3);
 			d.Pause = Add<PlayOnPlayOffScript>(pause, s => s.backButton = d.BackButton);
 			Button(d.BackButton, "back", 1, 1, (d.Pause, "onBackPressed"));
 
