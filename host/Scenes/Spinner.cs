@@ -34,8 +34,25 @@ namespace Host
 			Box(exchanger, 1.6f, 1.6f);
 			Add<_BallExchangeButtonScript>(exchanger, e => { e.speedFact = 0.05f; e.colChangerPow = colChanger; e.colBlastPow = colBlast; e.adjBlastPow = adjBlast; });
 
-			var playText = SpinnerEffect("PlayText", 1.5f);
-			Add<TextMesh>(playText, t => t.text = "Go!");
+			// The shared dialogs; their play banner starts the level (its clip lets the pause dialog open).
+			var girl = Obj("Girl", null, -5, -7);
+			Sprite(girl, "girl", 1.2f, 2);
+			Anim(girl);
+			var d = SharedDialogs(girl);
+			d.Pause.powersManagerObj = power;
+			d.Pause.exchangerObj = exchanger;
+			d.BackButton.layer = 5;
+			// Escape leaves for the menu while one of the dialogs is open (the shared btnScript, as in
+			// the shooter: its clip shows the object, whose collider is a point that no click reaches).
+			foreach (var dialog in new MonoBehaviour[] { d.Pause, d.Failed, d.Completed })
+			{
+				var back = Child(dialog.gameObject, "MenuOnBack");
+				Box(back, 0, 0, 0);
+				Add<btnScript>(back);
+				back.SetActive(false);
+				Clip(dialog.gameObject, "Off_To_On", 0.5f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(true));
+				Clip(dialog.gameObject, "On_To_Off", 0f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(false));
+			}
 			Add<_MyScript1>(main, m =>
 			{
 				m.LevelDataTextFile = Levels("SpinnerLevels.txt");
@@ -46,7 +63,7 @@ namespace Host
 				m.topBarObj = SpinnerTopBar();
 				m.powerMangerObj = power;
 				m.exchangerObj = exchanger;
-				m.playText = playText;
+				m.playText = d.PlayText;
 			});
 			Add<_SlideScript>(main, s => s.fraction = 0.083f);
 			Add<_MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.speed = 0.25f; });
@@ -72,10 +89,7 @@ namespace Host
 			Add<TextMesh>(Obj("PointsText", score.transform, 3));
 			Add<_ScoreScript>(score, s => { s.scoreObj = progress; s.speedFact = 0.02f; });
 
-			// The launcher, its girl, the aim line, the switch path of the waiting ball.
-			var girl = Obj("Girl", null, -5, -7);
-			Sprite(girl, "girl", 1.2f, 2);
-			Anim(girl);
+			// The launcher, the aim line, the switch path of the waiting ball.
 			var path = Obj("Ball_path", null, 0, -6.7f);
 			Sprite(path, "ball_path", 0.3f, 8);
 			var holder = Obj("BallHolder", null, 0, -6.7f);
