@@ -42,6 +42,8 @@ public class SpinnerTests
 		Assert.Contains("TopBar(Clone) at (-8.0, 10.0, 0.0)", show);
 		Assert.Contains("MovesText at (-3.5, 9.3, 0.0): text \"10\"", show);
 		Assert.Contains("FPS at (-5.0, 9.8, 0.0): text \"30.00 FPS\"", show);
+		// The girl's ball (_DummyCloneBallObjectScript) is one of the colour balls.
+		Assert.Contains(Player.Objects(), g => g.name.EndsWith("(Clone)") && g.transform.position == new Vector3(-4.3f, -6.4f, 0));
 		Assert.True(_launcherScript.isMouseUpEnabled);
 		Assert.Equal(0, Player.Exceptions);
 	}
