@@ -150,8 +150,8 @@ namespace Host
 			Add<_collisionObjDestroyerScript>(g);
 		}
 
-		/// <summary>SideBar: walls (tag Bound), the two limits, and child 6, the bottom bound that
-		/// the launched ball makes solid while it bounces.</summary>
+		/// <summary>SideBar: walls (tag Bound), the limits, and child 6, the bottom bound that the
+		/// launched ball makes solid while it bounces.</summary>
 		static void SpinnerWalls()
 		{
 			var bar = Obj("SideBar");
@@ -163,11 +163,11 @@ namespace Host
 				Box(g, w, h);
 				return g;
 			}
-			GameObject Limit(string name, float x)
+			GameObject Limit(string name, float x, float y, float w, float h)
 			{
-				var g = Obj(name, bar.transform, x, 4);
+				var g = Obj(name, bar.transform, x, y);
 				g.layer = 8;
-				Box(g, 0.4f, 12).isTrigger = true;
+				Box(g, w, h).isTrigger = true;
 				Add<Rigidbody>(g, r => { r.isKinematic = true; r.useGravity = false; });
 				Add<_SideLimiterScript>(g);
 				return g;
@@ -179,13 +179,15 @@ namespace Host
 			var rightSide = Obj("RightSidePanel", right.transform);
 			Sprite(rightSide, "side_panel", 1, 20);
 			var top = Wall("TopPanel", 0, 10, 14, 1);
-			Limit("LeftLimiter", -5.3f);
-			Limit("RightLimiter", 5.3f);
+			Limit("LeftLimiter", -5.3f, 4, 0.4f, 12);
+			Limit("RightLimiter", 5.3f, 4, 0.4f, 12);
 			var down = Obj("DownPanel", bar.transform, 0, -5.5f);
 			Sprite(down, "down_panel", 12, 0.3f);
 			var bottom = Obj("BottomBound", bar.transform, 0, -5.5f);
 			bottom.layer = 8;
 			Box(bottom, 12, 0.4f).isTrigger = true;
+			// The cluster may not grow down onto the launcher either.
+			Limit("BottomLimiter", 0, -4.5f, 10.2f, 0.4f);
 			Add<_sideBarSetAccordingToScreen>(bar, s =>
 			{
 				s.leftPanel = left;
