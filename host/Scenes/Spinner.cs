@@ -140,7 +140,9 @@ namespace Host
 			b.layer = 5;
 			Sprite(b, name, 1.1f, 1.1f);
 			Box(b, 1.1f, 1.1f);
-			Anim(b);
+			// Its bowl filled up: the button lights; spent: it goes back.
+			Clip(b, "BeginTrigger", 0, g => g.GetComponent<SpriteRenderer>().color = Color.yellow);
+			Clip(b, "EndTrigger", 0, g => g.GetComponent<SpriteRenderer>().color = Color.white);
 			return b;
 		}
 
