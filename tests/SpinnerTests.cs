@@ -77,6 +77,18 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void ReloadButtonRestartsTheLevel()
+	{
+		Play(0, 1);
+		Throw("148 460");
+		Game.Exec("click ReloadBtn");
+		Game.Exec("wait 2");
+		Assert.Contains("MovesText at (-3.5, 9.3, 0.0): text \"8\"", Game.Show());
+		Assert.Equal(16, GameObject.Find("MainObject").transform.childCount);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void HitLeftOfTheCentreTurnsTheClusterClockwiseAndTheBallSticks()
 	{
 		var m = Play(0, 1);
