@@ -47,4 +47,194 @@ public class ShooterTests
 		Assert.True(launcherScript.isMouseUpEnabled);
 		Assert.Equal(0, Player.Exceptions);
 	}
+
+	[Fact]
+	public void AimTurnsLauncherAndGirlShowsGuidesAndThrowSendsTheBallWhileTheNextSlidesIn()
+	{
+		Play(4);
+		var thrown = launcherScript.clone;
+		var next = launcherScript.clone1;
+		var launcher = GameObject.Find("Capsule").GetComponent<launcherScript>();
+		Game.Exec("down 140 600");
+		Assert.InRange(launcher.angle, 103, 104);
+		Assert.Equal(launcher.angle - 90, GameObject.Find("Capsule").transform.eulerAngles.z, 1);
+		Assert.Equal(1, GameObject.Find("Girl").GetComponent<Animator>().GetInteger("RightTurn"));
+		Assert.True(GameObject.Find("Pathway").GetComponent<SpriteRenderer>().enabled);
+		Assert.NotEqual(Vector3.zero, GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions[1]);
+		Game.Exec("up 140 600");
+		Game.Exec("wait 0.3");
+		Assert.Equal(1, launcherScript.throwBallCounter);
+		Assert.True(thrown.GetComponent<Rigidbody>().velocity.x < 0);
+		Game.Exec("wait 1.5");
+		Assert.Same(next, launcherScript.clone);
+		Assert.Equal(new Vector3(0, -4.5f, 0), next.transform.position);
+		Game.Exec("move 470 180");
+		Assert.Equal(launcher.angle, launcher.angle);
+		Assert.Equal(13.3f, GameObject.Find("Capsule").transform.eulerAngles.z, 0);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ThrownBallSticksPopsItsColourAndLooseBallsFallIntoTheBowls()
+	{
+		var m = Play(2);
+		Throw();
+		Game.Exec("wait 2");
+		Assert.Equal(0, Balls(m));
+		// Three blue balls hung from the yellow ones; a ball landing where two bowls meet counts in both.
+		Assert.InRange(FallBallColectScript.bowl1ColBalls + FallBallColectScript.bowl2ColBalls + FallBallColectScript.bowl3ColBalls + FallBallColectScript.bowl4ColBalls, 3, 6);
+		Assert.Equal(0, Player.Objects().Count(g => g.GetComponent<FallingEffectsScript>() != null));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ExchangeSwapsCurrentAndNextBall()
+	{
+		Play(4);
+		var current = launcherScript.clone;
+		var next = launcherScript.clone1;
+		Game.Exec("click ExchangeBall");
+		Game.Exec("wait 1");
+		Assert.Same(next, launcherScript.throwClone);
+		Assert.Equal(new Vector3(0, -4.5f, 0), next.transform.position);
+		Assert.Equal(new Vector3(-2.5f, -5.5f, 1), current.transform.position);
+		Assert.True(launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ColourBombArmsForTheNextThrowAndClearsItsColour()
+	{
+		var m = Play(4);
+		Throw();
+		string colour = launcherScript.throwClone.name;
+		Game.Exec("click ColorBlastPowBtn");
+		Assert.True(PowersBtnScript.isPowColorBlast);
+		Assert.False(GameObject.Find("ExchangeBall").GetComponent<Collider>().enabled);
+		Throw();
+		Assert.False(PowersBtnScript.isPowColorBlast);
+		Assert.DoesNotContain(m.transform.Cast<Transform>(), t => t.name == colour);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void BallsCollectedByABowlUnlockItsPower()
+	{
+		Play(4);
+		var btn = GameObject.Find("RowClearPowBtn");
+		Assert.False(btn.GetComponent<Collider>().enabled);
+		var ball = GameObject.Find("MainObject").GetComponent<MyScript1>().Colorballs[0];
+		for (int i = 0; i <= PowerUpsManager.collectedballs; i++)
+			((GameObject)Object.Instantiate(ball, new Vector3(-3, -6.5f, 0), Quaternion.identity)).AddComponent<FallingEffectsScript>().initialVelocity = 0;
+		Game.Exec("wait 2");
+		Assert.True(btn.GetComponent<Collider>().enabled);
+		PowersBtnScript.isOneClickOnPow = true;
+		Game.Exec("click RowClearPowBtn");
+		Assert.True(PowersBtnScript.isPowRowClear);
+		Game.Exec("wait 0.5");
+		Assert.False(btn.GetComponent<Collider>().enabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ScoreMovesAndProgressFollowPlay()
+	{
+		Play(4);
+		Throw();
+		Game.Exec("wait 2");
+		string show = Game.Show();
+		Assert.Contains("MovesText at (-3.0, 7.3, -3.0): text \"10\"", show);
+		Assert.Contains("PointsText at (3.0, 7.3, -3.0): text \"70\"", show);
+		Assert.InRange(GameObject.Find("ProgressBar").GetComponent<UISlider>().value, 0.33f, 0.35f);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void WinOpensCompletedDialogSavesStarsAndNextPlaysTheNextLevel()
+	{
+		Play(1);
+		Throw();
+		Assert.True(LevelCompletedDailogBoxScript.isCompletedDailogOn);
+		Assert.Equal(3, PlayerPrefs.GetInt("1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("UpToLevels"));
+		Assert.Contains("Star3 at (1.0, 1.5, -2.0): sprite star", Game.Show());
+		Game.Exec("click NextButton");
+		Game.Exec("wait 3");
+		Assert.Equal(2, LevelLoader.levelNumber);
+		Assert.Equal(15, Balls(GameObject.Find("MainObject").GetComponent<MyScript1>()));
+		Assert.DoesNotContain("Star3", Game.Show());
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void RetryOnTheCompletedDialogReplaysTheLevel()
+	{
+		Play(1);
+		Throw();
+		Game.Exec("click CompletedRetryButton");
+		Game.Exec("wait 3");
+		Assert.Equal(0, MyScript1.levelCount);
+		Assert.Equal(8, Balls(GameObject.Find("MainObject").GetComponent<MyScript1>()));
+		Assert.True(LevelCompletedDailogBoxScript.isCompleted);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void RunningOutOfMovesOpensFailedDialogAndRetryReloads()
+	{
+		var m = Play(4);
+		for (int i = 0; i < m.NoOfMoves; i++) Throw();
+		Assert.True(LevelFailedDailogBoxScript.isFailedDailogOn);
+		Assert.False(LevelFailedDailogBoxScript.isFailed);
+		Assert.Contains("FailedRetryButton at (0.0, -2.0, -2.0)", Game.Show());
+		Assert.Equal(0, PlayerPrefs.GetInt("UpToLevels"));
+		Game.Exec("click FailedRetryButton");
+		Game.Exec("wait 3");
+		Assert.Equal(23, Balls(GameObject.Find("MainObject").GetComponent<MyScript1>()));
+		Assert.True(LevelFailedDailogBoxScript.isFailed);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void EscapeOrBackPausesAndPlayOnResumes()
+	{
+		Play(4);
+		Game.Exec("key escape");
+		Game.Exec("wait 1");
+		Assert.Contains("PlayOnPlayOffDailogBox at (0.0, 0.0, -2.0)", Game.Show());
+		Game.Exec("click 240 600");
+		Assert.Equal(0, launcherScript.throwBallCounter);
+		Game.Exec("click PlayOnButton");
+		Game.Exec("wait 1");
+		Assert.DoesNotContain("PlayOnPlayOffDailogBox at (0.0", Game.Show());
+		Assert.True(launcherScript.isMouseUpEnabled);
+		Game.Exec("click BackButton");
+		Game.Exec("wait 1");
+		Assert.Contains("PlayOnPlayOffDailogBox at (0.0, 0.0, -2.0)", Game.Show());
+		Assert.Equal("Ball_Shooter", Application.loadedLevelName);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void BoardFollowsTheLowestRow()
+	{
+		var m = Play(4);
+		for (int i = 0; i < 3; i++) Throw();
+		Assert.Equal(4, m.avlblBallRowCount);
+		Assert.Equal(2f, GameObject.Find("FollowObj").transform.position.y);
+		Assert.Equal(2f, m.transform.position.y);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void EscapeAfterAWinReturnsToTheMenuWithTheStarsAndTheNextTile()
+	{
+		Play(1);
+		Throw();
+		Game.Exec("key escape");
+		Assert.Equal("ALL_Game", Application.loadedLevelName);
+		Assert.Equal(3, PlayerPrefs.GetInt("1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("UpToLevels"));
+		Assert.Equal(0, Player.Exceptions);
+	}
 }

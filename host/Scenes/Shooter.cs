@@ -105,7 +105,7 @@ namespace Host
 			var board = Obj("ScoreBoard", null, 0, 7.3f, -3);
 			Add<TextMesh>(Child(board, "MovesText", -3));
 			Add<TextMesh>(Child(board, "PointsText", 3));
-			Add<ScoreScript>(board, s => { s.scoreObj = bar; s.speedFact = 0.05f; });
+			Add<ScoreScript>(board, s => { s.scoreObj = bar; s.speedFact = 0.02f; });
 			Add<HUDFPS>(Add<TextMesh>(Obj("FPSText", null, -3.5f, -7.8f, -3)).gameObject);
 
 			var d = SharedDialogs(girl);
