@@ -237,4 +237,141 @@ public class ShooterTests
 		Assert.Equal(1, PlayerPrefs.GetInt("UpToLevels"));
 		Assert.Equal(0, Player.Exceptions);
 	}
+
+	// ---- the rules the jobs rest on ----
+
+	[Fact]
+	public void AStuckBallSitsOnItsGridCellAfterBouncingOffAWall()
+	{
+		var m = Play(4);
+		Throw();
+		var ball = launcherScript.throwClone;
+		// Aimed at the left wall (about 124 degrees): without the bounce it would leave the board.
+		Throw("90 400");
+		int row = LaunchedBallScript.rowY, col = LaunchedBallScript.colX;
+		Assert.Same(ball, m.BallObject[row, col]);
+		// In the board's frame (it moved up a row since): even rows from -3, odd rows from -2.5, row 0 at 6.
+		Assert.Equal(new Vector3(col - (row % 2 == 0 ? 3f : 2.5f), 6 - row, 0), ball.transform.localPosition);
+		Assert.Equal(BallesColorValueGetScript.BallColorValue(ball.name), m.grid[row, col]);
+		Assert.True(ball.transform.localPosition.x > -3f);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void MatchJoinsDiagonalNeighboursByRowParity()
+	{
+		// Tile 4: bands white 0-1, yellow 2-3, purple 4-5, black 6-7 over three rows.
+		var m = Play(4);
+		var chk = GameObject.Find("check").GetComponent<CheckingScript>();
+		chk.isMainBall = true;
+		chk.count = 0;
+		chk.checkSame(4, 2, 3);
+		// Even row 2 reaches up to (1,2) and (1,3), odd row 1 to (0,3) and (0,4): the six yellows, no purple.
+		Assert.Equal(6, chk.count);
+		Assert.Null(m.BallObject[1, 2]);
+		Assert.Equal("purple(Clone)", m.BallObject[1, 4].name);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void EachPowerTakesItsCells()
+	{
+		var m = Play(4);
+		var powers = GameObject.Find("PowerManager");
+		powers.GetComponent<AdjecentBallColorChangerPowerScript>().checkSame(4, 1, 3);
+		Assert.Equal(new[] { "yellow(Clone)", "yellow(Clone)", "yellow(Clone)", "yellow(Clone)" }, new[] { m.BallObject[1, 4], m.BallObject[0, 4], m.BallObject[2, 4], m.BallObject[1, 2] }.Select(b => b.name));
+		Assert.Equal("white(Clone)", m.BallObject[1, 1].name);
+		powers.GetComponent<AdjecentBallDestroyPowerScript>().checkSame(4, 1, 3);
+		Assert.Null(m.BallObject[0, 4]);
+		Assert.Null(m.BallObject[2, 3]);
+		Assert.NotNull(m.BallObject[0, 2]);
+		powers.GetComponent<RowDestroyerPowerScript>().checkSame(1, 0, 0);
+		Assert.All(Enumerable.Range(0, 8), j => Assert.Null(m.BallObject[0, j]));
+		Assert.True(m.BallObject[1, 0] == null && m.grid[1, 0] == -4);
+		Assert.True(LevelCompletedDailogBoxScript.isCompletedDailogOn);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void StarsFollowMovesLeftAndASavedCountOnlyRises()
+	{
+		Play(1);
+		PlayerPrefs.SetInt("1", 1);
+		ScoreScript.remainsMoves = 2;
+		Throw();
+		Assert.Equal(2, PlayerPrefs.GetInt("1"));
+		Assert.DoesNotContain("Star3 at (1.0, 1.5, -2.0): sprite star", Game.Show());
+		Assert.Contains("Star2 at (0.0, 1.5, -2.0): sprite star", Game.Show());
+		Play(1);
+		PlayerPrefs.SetInt("1", 3);
+		ScoreScript.remainsMoves = 1;
+		Throw();
+		Assert.Equal(3, PlayerPrefs.GetInt("1"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void FailingNeedsBallsLeftAndAllMovesWithGiveUpMovesUsed()
+	{
+		var m = Play(4);
+		launcherScript.throwBallCounter = m.NoOfMoves;
+		GiveUpDailogScript.giveUpMoves = 2;
+		LevelFailedScript.gameFailed(2, m);
+		Assert.False(LevelFailedDailogBoxScript.isFailedDailogOn);
+		GiveUpDailogScript.giveUpMoves = 0;
+		LevelFailedScript.gameFailed(0, m);
+		Assert.False(LevelFailedDailogBoxScript.isFailedDailogOn);
+		LevelFailedScript.gameFailed(2, m);
+		Assert.True(LevelFailedDailogBoxScript.isFailedDailogOn);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	// ---- issue 7: the helpers placed in this scene ----
+
+	[Fact]
+	public void HudShowsFramesPerSecond()
+	{
+		Game.Start("Ball_Shooter");
+		Game.Exec("wait 1");
+		Assert.Contains("FPSText at (-3.5, -7.8, -3.0): text \"30.00 FPS\"", Game.Show());
+	}
+
+	[Fact]
+	public void EffectsPlayAndRemoveThemselves()
+	{
+		Assert.Equal(0, Player.Objects().Count(g => g.name == "PlayText(Clone)"));
+		var m = Play(4);
+		Assert.Equal(0, Player.Objects().Count(g => g.name == "PlayText(Clone)"));
+		Assert.True(GameObject.Find("PlayOnPlayOffDailogBox").GetComponent<PlayOnPlayOffScript>().isDailogOn);
+		Assert.Equal(new Vector3(1.1f, -4.9f, -1), Player.Objects().Single(g => g.transform.parent == null && g.name.EndsWith("(Clone)") && g.transform.position.x > 1).transform.position);
+		Game.Exec("click 240 600");
+		Game.Exec("wait 0.3");
+		Assert.Equal(1, Player.Objects().Count(g => g.name == "GlowTrail(Clone)"));
+		Game.Exec("wait 1");
+		Assert.Equal(7, Player.Objects().Count(g => g.name == "StarParticle(Clone)"));
+		Assert.Equal(7, Player.Objects().Count(g => g.name == "PointText(Clone)"));
+		Assert.True(AnimCompleteScript.isballAnimOver);
+		var powers = GameObject.Find("PowerManager");
+		powers.GetComponent<ColorBombPowScript>().checkSame(1, 1, 0);
+		powers.GetComponent<AdjecentBallDestroyPowerScript>().checkSame(6, 0, 7);
+		powers.GetComponent<RowDestroyerPowerScript>().checkSame(2, 0, 4);
+		Assert.Equal(new[] { "BallCut(Clone)", "BlastParticle(Clone)", "ThunderRow(Clone)" }, Player.Objects().Select(g => g.name).Where(n => n is "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)").Distinct().OrderBy(n => n));
+		Game.Exec("wait 3");
+		Assert.DoesNotContain(Player.Objects(), g => g.name is "GlowTrail(Clone)" or "StarParticle(Clone)" or "PointText(Clone)" or "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)");
+		Assert.Same(GameObject.Find("ProgressBar").GetComponent<UISlider>(), GameObject.Find("ProgressBar").GetComponent<progressbarScript>().uSlider);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void FallBallEffectMovesTheBallByOneFrameAndTurnsItsColliderOff()
+	{
+		var m = Play(1);
+		var ball = m.BallObject[0, 0];
+		FallBallScript.initialVelocity = 30;
+		FallBallScript.initialAngle = 0;
+		FallBallScript.BallFallEffect(ball);
+		Assert.Equal(-3.5f + 1, ball.transform.position.x, 3);
+		Assert.False(ball.GetComponent<Collider>().enabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
 }

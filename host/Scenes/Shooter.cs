@@ -35,7 +35,7 @@ namespace Host
 			var pathWay = Obj("Pathway", null, 0, -4.5f, 0.5f);
 			Sprite(pathWay, "pathway", 0.3f, 8);
 			var glow = Particles<ParticleAutoDeleteScript>("GlowTrail", 1.5f);
-			Add<BallAnimationEffectScript>(glow, s => s.toWait = 0.05f);
+			Add<BallAnimationEffectScript>(Child(glow, "Ripple"), s => s.toWait = 0.05f);
 			var launcher = Obj("Capsule", null, 0, -4.5f);
 			Sprite(Obj("LauncherBase", null, 0, -4.5f, 0.5f), "launcher");
 			Add<LineRenderer>(launcher);
