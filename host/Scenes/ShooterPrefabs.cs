@@ -41,6 +41,7 @@ namespace Host
 		{
 			var p = Prefab(name);
 			Add<ParticleSystem>(p, s => s.duration = seconds);
+			Add<Renderer>(p);
 			Add<T>(p);
 			return p;
 		}
