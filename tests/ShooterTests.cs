@@ -49,6 +49,17 @@ public class ShooterTests
 	}
 
 	[Fact]
+	public void EachOfTheFifteenLevelsBuildsWithHalfItsBallsAsMoves()
+	{
+		for (int tile = 1; tile <= 15; tile++)
+		{
+			var m = Play(tile);
+			Assert.Equal(Balls(m) / 2, m.NoOfMoves);
+			Assert.Equal(0, Player.Exceptions);
+		}
+	}
+
+	[Fact]
 	public void AimTurnsLauncherAndGirlShowsGuidesAndThrowSendsTheBallWhileTheNextSlidesIn()
 	{
 		Play(4);
@@ -324,6 +335,18 @@ public class ShooterTests
 		LevelFailedScript.gameFailed(2, m);
 		Assert.True(LevelFailedDailogBoxScript.isFailedDailogOn);
 		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void NextAfterTheLastShooterTilePlaysTheFirstSpinnerLevel()
+	{
+		Play(15);
+		NextLevelScript.isNextClicked = true;
+		GameObject.Find("LevelCompletedDailogBox").GetComponent<LevelCompletedDailogBoxScript>().onNextLevel();
+		Game.Exec("wait 0.1");
+		Assert.Equal("Ball_Spinner", Application.loadedLevelName);
+		Assert.Equal(16, LevelLoader.levelNumber);
+		Assert.Equal(0, PlayerPrefs.GetInt("_levelCountPref", -1));
 	}
 
 	// ---- issue 7: the helpers placed in this scene ----
