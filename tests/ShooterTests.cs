@@ -79,9 +79,11 @@ public class ShooterTests
 		Game.Exec("wait 1.5");
 		Assert.Same(next, launcherScript.clone);
 		Assert.Equal(new Vector3(0, -4.5f, 0), next.transform.position);
+		// Out of the 35-145 degree range the launcher keeps its last turn.
+		float z = GameObject.Find("Capsule").transform.eulerAngles.z;
 		Game.Exec("move 470 180");
-		Assert.Equal(launcher.angle, launcher.angle);
-		Assert.Equal(13.3f, GameObject.Find("Capsule").transform.eulerAngles.z, 0);
+		Assert.True(launcher.angle < 35);
+		Assert.Equal(z, GameObject.Find("Capsule").transform.eulerAngles.z);
 		Assert.Equal(0, Player.Exceptions);
 	}
 
@@ -378,9 +380,10 @@ public class ShooterTests
 		powers.GetComponent<ColorBombPowScript>().checkSame(1, 1, 0);
 		powers.GetComponent<AdjecentBallDestroyPowerScript>().checkSame(6, 0, 7);
 		powers.GetComponent<RowDestroyerPowerScript>().checkSame(2, 0, 4);
-		Assert.Equal(new[] { "BallCut(Clone)", "BlastParticle(Clone)", "ThunderRow(Clone)" }, Player.Objects().Select(g => g.name).Where(n => n is "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)").Distinct().OrderBy(n => n));
+		ColAnimationScript.animObjInst();
+		Assert.Equal(new[] { "BallCut(Clone)", "BlastParticle(Clone)", "CollisionAnim(Clone)", "ThunderRow(Clone)" }, Player.Objects().Select(g => g.name).Where(n => n is "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)" or "CollisionAnim(Clone)").Distinct().OrderBy(n => n));
 		Game.Exec("wait 3");
-		Assert.DoesNotContain(Player.Objects(), g => g.name is "GlowTrail(Clone)" or "StarParticle(Clone)" or "PointText(Clone)" or "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)");
+		Assert.DoesNotContain(Player.Objects(), g => g.name is "GlowTrail(Clone)" or "StarParticle(Clone)" or "PointText(Clone)" or "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)" or "CollisionAnim(Clone)");
 		Assert.Same(GameObject.Find("ProgressBar").GetComponent<UISlider>(), GameObject.Find("ProgressBar").GetComponent<progressbarScript>().uSlider);
 		Assert.Equal(0, Player.Exceptions);
 	}

@@ -21,6 +21,7 @@ namespace Host
 			Audio(check, "BubbleBurst");
 			Add<UnLinkedBallCheckingScript>(check);
 			Add<CheckingScript>(check, s => { s.starParticle = ShooterStarBurst(); s.Ten_PointObj = tenPoints; });
+			Add<ColAnimationScript>(check, s => s.colAnimObj = Particles<ParticleAutoDeleteScript>("CollisionAnim", 0.5f));
 
 			// Walls: the aim guide bounces off "Cube 1" only (testLaserScript).
 			Sprite(Obj("Cube", null, -4.5f), "wall", 1, 30);
