@@ -242,7 +242,9 @@ public class ShooterTests
 	[Fact]
 	public void EscapeAfterAWinReturnsToTheMenuWithTheStarsAndTheNextTile()
 	{
-		Play(1);
+		// Started on its own, the scene plays tile 1.
+		Game.Start("Ball_Shooter");
+		Game.Exec("wait 3");
 		Throw();
 		Game.Exec("key escape");
 		Assert.Equal("ALL_Game", Application.loadedLevelName);

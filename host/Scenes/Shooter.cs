@@ -11,6 +11,13 @@ namespace Host
 		static void Shooter()
 		{
 			MainCamera(8);
+			// Started on its own (not from a tile of the level pages), the scene plays as the tile of the
+			// saved shooter level would: 15 shooter tiles lead each block of 40 (LevelLoader).
+			if (LevelLoader.levelNumber == 0)
+			{
+				int level = PlayerPrefs.GetInt("levelCountPref");
+				LevelLoader.levelNumber = 40 * (level / 15) + level % 15 + 1;
+			}
 			var balls = new List<GameObject>();
 			foreach (var c in ShooterColours) balls.Add(ShooterBall(c));
 			var tenPoints = ShooterPoints();
