@@ -31,10 +31,12 @@ namespace Host
 			Add<ColAnimationScript>(check, s => s.colAnimObj = Particles<ParticleAutoDeleteScript>("CollisionAnim", 0.5f));
 
 			// Walls: the aim guide bounces off "Cube 1" only (testLaserScript).
-			Sprite(Obj("Cube", null, -4.5f), "wall", 1, 30);
-			Box(GameObject.Find("Cube"), 1, 30);
-			Sprite(Obj("Cube 1", null, 4.5f), "wall", 1, 30);
-			Box(GameObject.Find("Cube 1"), 1, 30);
+			foreach (var (name, x) in new[] { ("Cube", -4.5f), ("Cube 1", 4.5f) })
+			{
+				var wall = Obj(name, null, x);
+				Sprite(wall, "wall", 1, 30);
+				Box(wall, 1, 30);
+			}
 
 			// The girl who throws, the launcher with its pathway and aim guide, the switch path.
 			var girl = Obj("Girl", null, 1.6f, -4.4f);
@@ -45,10 +47,11 @@ namespace Host
 			var glow = Particles<ParticleAutoDeleteScript>("GlowTrail", 1.5f);
 			Add<BallAnimationEffectScript>(Child(glow, "Ripple"), s => s.toWait = 0.05f);
 			var launcher = Obj("Capsule", null, 0, -4.5f);
-			Sprite(Obj("LauncherBase", null, 0, -4.5f, 0.5f), "launcher");
+			var launcherBase = Obj("LauncherBase", null, 0, -4.5f, 0.5f);
+			Sprite(launcherBase, "launcher");
 			Add<LineRenderer>(launcher);
 			Audio(launcher, "Throw");
-			var lScript = Add<launcherScript>(launcher, s => { s.ball = GameObject.Find("LauncherBase"); s.pathWay = pathWay; s.GirlObj = girl; s.glowPartObj = glow; s.speed = 15; s.fraction = 0.05f; });
+			Add<launcherScript>(launcher, s => { s.ball = launcherBase; s.pathWay = pathWay; s.GirlObj = girl; s.glowPartObj = glow; s.speed = 15; s.fraction = 0.05f; });
 			Add<ThrowReadyOnAnimEventScript>(girl, s => s.LauncherObj = launcher);
 			var aim = Child(launcher, "AimGuide", 0, 0.6f);
 			Add<LineRenderer>(aim);
