@@ -11,6 +11,13 @@ namespace Host
 		static void Shooter()
 		{
 			MainCamera(8);
+			// Started on its own (not from a tile of the level pages), the scene plays as the tile of the
+			// saved shooter level would: 15 shooter tiles lead each block of 40 (LevelLoader).
+			if (LevelLoader.levelNumber == 0)
+			{
+				int level = PlayerPrefs.GetInt("levelCountPref");
+				LevelLoader.levelNumber = 40 * (level / 15) + level % 15 + 1;
+			}
 			var balls = new List<GameObject>();
 			foreach (var c in ShooterColours) balls.Add(ShooterBall(c));
 			var tenPoints = ShooterPoints();
@@ -21,12 +28,15 @@ namespace Host
 			Audio(check, "BubbleBurst");
 			Add<UnLinkedBallCheckingScript>(check);
 			Add<CheckingScript>(check, s => { s.starParticle = ShooterStarBurst(); s.Ten_PointObj = tenPoints; });
+			Add<ColAnimationScript>(check, s => s.colAnimObj = Particles<ParticleAutoDeleteScript>("CollisionAnim", 0.5f));
 
 			// Walls: the aim guide bounces off "Cube 1" only (testLaserScript).
-			Sprite(Obj("Cube", null, -4.5f), "wall", 1, 30);
-			Box(GameObject.Find("Cube"), 1, 30);
-			Sprite(Obj("Cube 1", null, 4.5f), "wall", 1, 30);
-			Box(GameObject.Find("Cube 1"), 1, 30);
+			foreach (var (name, x) in new[] { ("Cube", -4.5f), ("Cube 1", 4.5f) })
+			{
+				var wall = Obj(name, null, x);
+				Sprite(wall, "wall", 1, 30);
+				Box(wall, 1, 30);
+			}
 
 			// The girl who throws, the launcher with its pathway and aim guide, the switch path.
 			var girl = Obj("Girl", null, 1.6f, -4.4f);
@@ -35,12 +45,13 @@ namespace Host
 			var pathWay = Obj("Pathway", null, 0, -4.5f, 0.5f);
 			Sprite(pathWay, "pathway", 0.3f, 8);
 			var glow = Particles<ParticleAutoDeleteScript>("GlowTrail", 1.5f);
-			Add<BallAnimationEffectScript>(glow, s => s.toWait = 0.05f);
+			Add<BallAnimationEffectScript>(Child(glow, "Ripple"), s => s.toWait = 0.05f);
 			var launcher = Obj("Capsule", null, 0, -4.5f);
-			Sprite(Obj("LauncherBase", null, 0, -4.5f, 0.5f), "launcher");
+			var launcherBase = Obj("LauncherBase", null, 0, -4.5f, 0.5f);
+			Sprite(launcherBase, "launcher");
 			Add<LineRenderer>(launcher);
 			Audio(launcher, "Throw");
-			var lScript = Add<launcherScript>(launcher, s => { s.ball = GameObject.Find("LauncherBase"); s.pathWay = pathWay; s.GirlObj = girl; s.glowPartObj = glow; s.speed = 15; s.fraction = 0.05f; });
+			Add<launcherScript>(launcher, s => { s.ball = launcherBase; s.pathWay = pathWay; s.GirlObj = girl; s.glowPartObj = glow; s.speed = 15; s.fraction = 0.05f; });
 			Add<ThrowReadyOnAnimEventScript>(girl, s => s.LauncherObj = launcher);
 			var aim = Child(launcher, "AimGuide", 0, 0.6f);
 			Add<LineRenderer>(aim);
@@ -105,7 +116,7 @@ namespace Host
 			var board = Obj("ScoreBoard", null, 0, 7.3f, -3);
 			Add<TextMesh>(Child(board, "MovesText", -3));
 			Add<TextMesh>(Child(board, "PointsText", 3));
-			Add<ScoreScript>(board, s => { s.scoreObj = bar; s.speedFact = 0.05f; });
+			Add<ScoreScript>(board, s => { s.scoreObj = bar; s.speedFact = 0.02f; });
 			Add<HUDFPS>(Add<TextMesh>(Obj("FPSText", null, -3.5f, -7.8f, -3)).gameObject);
 
 			var d = SharedDialogs(girl);
