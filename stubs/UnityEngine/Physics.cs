@@ -118,6 +118,15 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		/// <summary>The layer collision matrix of the project's physics settings (pairs that pass through each other); the scene's builder sets it.</summary>
+		static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+		public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
+		{
+			if (ignore) ignoredLayers.Add((Math.Min(a, b), Math.Max(a, b)));
+			else ignoredLayers.Remove((Math.Min(a, b), Math.Max(a, b)));
+		}
+		public static bool GetIgnoreLayerCollision(int a, int b) => ignoredLayers.Contains((Math.Min(a, b), Math.Max(a, b)));
+		internal static void ResetLayers() => ignoredLayers.Clear();
 
 		static List<Collider> Colliders() => Player.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents().OfType<Collider>()).Where(c => c.Live).ToList();
 
@@ -178,6 +187,7 @@ namespace UnityEngine
 					if (a == b || b.attachedRigidbody == ra) continue;
 					var rb = b.attachedRigidbody;
 					if (rb != null && b.id < a.id || !a.Live || !b.Live) continue;
+					if (GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
 					if (!Overlap(a, b, out Vector3 n, out float depth)) continue;
 					var key = (a, b);
 					now.Add(key);
@@ -219,6 +229,8 @@ namespace UnityEngine
 			foreach (var c in Colliders())
 			{
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				// As Unity: a ray does not detect a collider that its origin is inside.
+				if ((c.Closest(origin) - origin).sqrMagnitude < 1e-10f) continue;
 				if (c.Raycast(ray, out RaycastHit h, maxDistance) && h.distance < best) { best = h.distance; hit = h; }
 			}
 			return best < float.MaxValue;

@@ -205,6 +205,7 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => !c.owner);
 			toDestroy.Clear();
 			Application.loadedLevelName = scene;
+			Physics.ResetLayers();
 			Write("Loaded scene " + scene);
 			Building = true;
 			try { SceneBuilder?.Invoke(scene); }
