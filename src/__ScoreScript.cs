@@ -32,6 +32,7 @@ public class __ScoreScript : MonoBehaviour
 		mScript=GameObject.Find("MainObject").GetComponent<__MyScript1>();//main object
 
 		boardAnim=boardObj.GetComponent<Animator>();
+		uSlider=scoreObj.GetComponent<UISlider>();
 
 		__scoreVal=0;
 		isBoardUp = false;
