@@ -190,6 +190,7 @@ public class __CheckingScript : MonoBehaviour
 			{
 				GetComponent<AudioSource>().Play();
 			}
+			__ScoreScript.isReadyProgress=true;
 			unCheckScript.unlinkCheck (mScript);
 			__LevelCompletedScript.gameOver(__UnLinkedBallCheckingScript.checkInt,mScript);
 			__LevelFailedScript.gameFailed(__UnLinkedBallCheckingScript.checkInt,mScript);

@@ -125,8 +125,8 @@ namespace Host
 			Add<__launcherScript>(launcher, s => { s.ball = cannon; s.speed = 60; s.angle = 90; s.touchPad = pad; });
 			Add<__testScript>(launcher, s => s.extraLength = 4);
 			var baseObj = Obj("Base", null, 0, 1);
-			Sprite(baseObj, "base", 2, 2);
-			Sphere(baseObj, 1).isTrigger = true;
+			Sprite(baseObj, "base", 1.6f, 1.6f);
+			Sphere(baseObj, 0.8f).isTrigger = true;
 			Add<Rigidbody>(baseObj, r => { r.isKinematic = true; r.useGravity = false; });
 			Add<__FailedOnCollisionWithBaseScript>(baseObj);
 
@@ -144,7 +144,7 @@ namespace Host
 			Add<__ScoreScript>(Obj("ScoreManager"), s =>
 			{
 				s.scoreObj = bar;
-				s.speedFact = 0.05f;
+				s.speedFact = 0.02f;
 				s.scoreText = score;
 				s.noOfMoveText = moves;
 				s.boardObj = boards;

@@ -1,0 +1,124 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using Xunit;
+
+public class DiggerTests
+{
+	static __MyScript1 Field => GameObject.Find("MainObject").GetComponent<__MyScript1>();
+
+	static int Balls(string name = null)
+	{
+		int n = 0;
+		foreach (var b in Field.BallObject) if (b != null && (name == null || b.name == name)) n++;
+		return n;
+	}
+
+	static string Text(string obj) => GameObject.Find(obj).GetComponent<TextMesh>().text;
+
+	/// <summary>Seed 3, level 1: after 6.8 s the turning launcher aims at the upper-left spoke, where a purple ball pops three and cuts two loose.</summary>
+	static void ThrowAtUpperLeftSpoke(string power = null)
+	{
+		Game.Start("Ball_Digger", 3);
+		Game.Exec("wait 5");
+		if (power != null) Game.Exec("click " + power);
+		Game.Exec(power != null ? "wait 1.73" : "wait 1.8");
+		Game.Exec("click 240 400");
+	}
+
+	[Fact]
+	public void SavedLevelBuildsWithItsMovesAndBoards()
+	{
+		Game.Start("Ball_Digger");
+		Game.Exec("wait 1");
+		Assert.Equal(56, Balls());
+		Assert.Equal(4, Balls("FixedBall(Clone)"));
+		Assert.Equal("14", Text("MovesText"));
+		Assert.Equal("boardUpTrigger", GameObject.Find("Boards").GetComponent<Animator>().lastTrigger);
+		Assert.True(__launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+
+		PlayerPrefs.SetInt("__levelCountPref", 9);
+		Player.LoadScene("Ball_Digger");
+		Game.Exec("wait 1");
+		Assert.Equal(222, Balls());
+		Assert.Equal("55", Text("MovesText"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void OddRowsSitHalfABallToTheRight()
+	{
+		Game.Start("Ball_Digger");
+		Game.Exec("wait 1");
+		Assert.Equal(new Vector3(-6, 4, 0), Field.BallObject[4, 2].transform.localPosition);
+		Assert.Equal(new Vector3(-5.5f, 5, 0), Field.BallObject[3, 2].transform.localPosition);
+	}
+
+	[Fact]
+	public void TapOnThePadThrowsAlongTheAimAndTheNextBallComesUp()
+	{
+		ThrowAtUpperLeftSpoke();
+		var thrown = __launcherScript.clone;
+		Game.Exec("wait 1");
+		Assert.Equal(1, __launcherScript.throwBallCounter);
+		Assert.NotSame(thrown, __launcherScript.clone);
+		Assert.Equal(new Vector3(0, 1, 0), __launcherScript.clone.transform.position);
+		Assert.Equal("MainObject", thrown.transform.parent.name);
+		Assert.Equal(8, thrown.layer);
+		Assert.Equal(2, GameObject.Find("Launcher").GetComponent<LineRenderer>().positions.Length);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void TapOffThePadThrowsNothing()
+	{
+		Game.Start("Ball_Digger");
+		Game.Exec("wait 2");
+		Game.Exec("click 240 20");
+		Game.Exec("wait 1");
+		Assert.Equal(0, __launcherScript.throwBallCounter);
+		Assert.Equal("14", Text("MovesText"));
+	}
+
+	[Fact]
+	public void ThreeOfAColourPopAndWhatHangsLooseFallsIntoTheBowls()
+	{
+		ThrowAtUpperLeftSpoke();
+		Game.Exec("wait 0.7");
+		Assert.Contains("Sound: BubbleBurst on _check", Player.Log);
+		Assert.Equal(2, Player.Objects().Count(g => g.GetComponent<__FallingEffectsScript>() != null));
+		Game.Exec("wait 2");
+		Assert.Equal(2, __FallBallColectScript.__bowl2ColBalls);
+		Assert.Equal(56 + 1 - 6 - 2, Balls());
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Theory]
+	[InlineData("ColorChangerPowBtn")]
+	[InlineData("AdjecentBlastPowBtn")]
+	[InlineData("ColorBlastPowBtn")]
+	public void APowerArmedFromItsButtonActsWhereTheBallLands(string button)
+	{
+		ThrowAtUpperLeftSpoke(button);
+		var ball = __launcherScript.clone;
+		Assert.Equal(2, ball.transform.childCount);
+		Game.Exec("wait 1");
+		Assert.False(__PowersBtnScript.isPowColorChanger || __PowersBtnScript.isPowAdjecentBlast || __PowersBtnScript.isPowColorBlast);
+		if (button == "ColorChangerPowBtn") Assert.Equal(3, Player.Log.Count(l => l.StartsWith("After=purple(Clone)")));
+		if (button == "AdjecentBlastPowBtn") Assert.Equal(54, Balls());
+		if (button == "ColorBlastPowBtn") Assert.Equal(0, Balls("purple(Clone)"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ScoreMovesAndProgressBarFollowThePlay()
+	{
+		ThrowAtUpperLeftSpoke();
+		Game.Exec("wait 3");
+		Assert.Equal("13", Text("MovesText"));
+		Assert.Equal("60", Text("ScoreText"));
+		Assert.Equal(0.3f, GameObject.Find("ProgressBar").GetComponent<UISlider>().value, 2);
+		Assert.Equal(0, Player.Exceptions);
+	}
+}
