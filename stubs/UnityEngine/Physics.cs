@@ -59,6 +59,7 @@ namespace UnityEngine
 			Vector3 oc = r.origin - WorldCenter;
 			float b = Vector3.Dot(oc, r.direction), c = oc.sqrMagnitude - WorldRadius * WorldRadius, disc = b * b - c;
 			dist = 0; normal = Vector3.zero;
+			if (WorldRadius <= 0) return false;
 			if (disc < 0) return false;
 			float s = (float)Math.Sqrt(disc);
 			dist = -b - s < 0 ? -b + s : -b - s;
@@ -85,6 +86,8 @@ namespace UnityEngine
 			float[] o = { r.origin.x, r.origin.y, r.origin.z }, d = { r.direction.x, r.direction.y, r.direction.z };
 			float[] lo = { c.x - h.x, c.y - h.y, c.z - h.z }, hi = { c.x + h.x, c.y + h.y, c.z + h.z };
 			dist = 0; normal = Vector3.zero;
+			// As Unity: a collider scaled to nothing (as a dialog shrunk away) takes no hits.
+			if (h.x <= 0 || h.y <= 0 || h.z <= 0) return false;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < lo[i] || o[i] > hi[i]) return false; continue; }
