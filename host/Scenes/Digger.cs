@@ -107,7 +107,6 @@ namespace Host
 			});
 			// The field is in place from the start: the launcher is free as soon as the level is built.
 			Add<__SlideScript>(main, s => s.beforEndPoint = 3);
-			Add<__MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.playText = DiggerPlayText(); });
 
 			var check = Obj("_check");
 			Add<__CheckingScript>(check, s => { s.starParticle = DiggerStarParticle(); s.Ten_PointObj = tenPoint; });
@@ -157,16 +156,21 @@ namespace Host
 			Add<TextMesh>(fps);
 			Add<__HUDFPS>(fps);
 
-			// The stars of a win.
-			var stars = Obj("DiggerStars", null, 0, 5, -4);
-			var star = new GameObject[3];
-			for (int i = 0; i < 3; i++)
+			// The shared dialogs (the stars of a win are in the completed one). Escape leaves for the
+			// menu (__btnScript) while one of them is open: its clip shows the object, whose collider is
+			// a point that no click reaches.
+			var d = SharedDialogs(null);
+			d.Pause.powersManagerObj = power;
+			foreach (var dialog in new MonoBehaviour[] { d.Pause, d.Failed, d.Completed })
 			{
-				star[i] = Obj("Star" + (i + 1), stars.transform, -2 + 2 * i, 0);
-				Sprite(star[i], "star", 1.5f, 1.5f);
-				Anim(star[i]);
+				var back = Child(dialog.gameObject, "MenuOnBack");
+				Box(back, 0, 0, 0);
+				Add<__btnScript>(back);
+				back.SetActive(false);
+				Clip(dialog.gameObject, "Off_To_On", 0.5f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(true));
+				Clip(dialog.gameObject, "On_To_Off", 0f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(false));
 			}
-			Add<__StarAnimControler>(stars, s => { s.star1 = star[0]; s.star2 = star[1]; s.star3 = star[2]; });
+			Add<__MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.playText = d.PlayText; });
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// The digger's prefabs: the coloured balls and the fixed ball, the top bar, the "play" text,
+// The digger's prefabs: the coloured balls and the fixed ball, the top bar,
 // pop and power effects, and the rising point texts.
 using System.Collections.Generic;
 using UnityEngine;
@@ -67,25 +67,6 @@ namespace Host
 			var p = Prefab(name);
 			Add<ParticleSystem>(p, s => s.duration = 1000f);
 			return p;
-		}
-
-		/// <summary>The "play" text of a level's start; its clip ends by an event that lets the pause dialog open.</summary>
-		static GameObject DiggerPlayText()
-		{
-			var p = Prefab("PlayText");
-			Add<TextMesh>(p, t => t.text = "PLAY");
-			Add<AnimationAutoDestroy>(p);
-			Anim(p, ("Entry", "KillMePlease", 1.5f));
-			return p;
-		}
-	}
-
-	/// <summary>An animator's default state: its clip plays when the object starts (the scene wires the clip's events to the trigger "Entry").</summary>
-	public class EntryClip : MonoBehaviour
-	{
-		void Start()
-		{
-			GetComponent<Animator>().SetTrigger("Entry");
 		}
 	}
 }
