@@ -118,6 +118,7 @@ public class __ColorBombPowScript : MonoBehaviour
 
             __LevelCompletedScript.gameOver(__UnLinkedBallCheckingScript.checkInt, mScript);
             __LevelFailedScript.gameFailed(__UnLinkedBallCheckingScript.checkInt, mScript);
+            __UnLinkedBallCheckingScript.checkInt = 0;
 
         }
     }

@@ -121,4 +121,109 @@ public class DiggerTests
 		Assert.Equal(0.3f, GameObject.Find("ProgressBar").GetComponent<UISlider>().value, 2);
 		Assert.Equal(0, Player.Exceptions);
 	}
+
+	/// <summary>Seed 1, level 1 as tile 31: a colour bomb at the upper-left spoke every turn of the launcher clears the field on the sixth.</summary>
+	static void BombTheFieldAway()
+	{
+		Game.Start("Ball_Digger", 1);
+		LevelLoader.levelNumber = 31;
+		Game.Exec("wait 2");
+		Game.Exec("click ColorBlastPowBtn");
+		Game.Exec("wait 4.5");
+		Game.Exec("click 240 400");
+		for (int i = 0; i < 5; i++)
+		{
+			Game.Exec("wait 1.5");
+			Game.Exec("click ColorBlastPowBtn");
+			Game.Exec("wait 4.3667");
+			Game.Exec("click 240 400");
+		}
+		Game.Exec("wait 1.5");
+	}
+
+	[Fact]
+	public void ClearingTheFieldWinsWithStarsAndNextPlaysTheNextTile()
+	{
+		BombTheFieldAway();
+		Assert.Contains("GameOver", Player.Log);
+		Assert.Equal(Vector3.one, GameObject.Find("LevelCompletedDailogBox").transform.localScale);
+		Assert.True(GameObject.Find("Star3").GetComponent<SpriteRenderer>().enabled);
+		Assert.Equal(3, PlayerPrefs.GetInt("31"));
+		Assert.Equal(31, PlayerPrefs.GetInt("UpToLevels"));
+		Assert.False(GameObject.Find("TouchPad").GetComponent<Collider>().enabled);
+		Game.Exec("click NextButton");
+		Game.Exec("wait 1");
+		Assert.Equal(2, Player.Log.Count(l => l == "Loaded scene Ball_Digger"));
+		Assert.Equal(1, PlayerPrefs.GetInt("__levelCountPref"));
+		Assert.Equal(84, Balls());
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void EscapeFromAnOpenDialogGoesBackToTheMenuWithProgressKept()
+	{
+		BombTheFieldAway();
+		Game.Exec("key escape");
+		Assert.Equal("ALL_Game", Application.loadedLevelName);
+		Assert.Equal(31, PlayerPrefs.GetInt("UpToLevels"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void OutOfMovesOpensTheFailedDialogAndRetryReplays()
+	{
+		Game.Start("Ball_Digger");
+		Game.Exec("wait 2.9");
+		for (int i = 0; i < 14; i++)
+		{
+			Game.Exec("click 240 400");
+			Game.Exec("wait 2.9333");
+		}
+		Assert.Equal(14, Player.Log.Count(l => l.StartsWith("After 10")));
+		Assert.Equal(Vector3.one, GameObject.Find("LevelFailedDailogBox").transform.localScale);
+		Assert.Equal(0, Balls());
+		Game.Exec("click FailedRetryButton");
+		Game.Exec("wait 1");
+		Assert.Equal(2, Player.Log.Count(l => l == "Loaded scene Ball_Digger"));
+		Assert.Equal(56, Balls());
+		Assert.Equal("14", Text("MovesText"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void AStuckBallThatReachesTheBaseLoses()
+	{
+		Game.Start("Ball_Digger", 4);
+		Game.Exec("wait 3.3");
+		for (int i = 0; i < 3; i++)
+		{
+			Game.Exec("click 240 400");
+			Game.Exec("wait 5.9333");
+		}
+		Assert.Contains("Its Over", Player.Log);
+		Assert.DoesNotContain(Player.Log, l => l.StartsWith("After 10"));
+		Assert.Equal(Vector3.one, GameObject.Find("LevelFailedDailogBox").transform.localScale);
+		Assert.False(GameObject.Find("TouchPad").GetComponent<Collider>().enabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void BackButtonPausesAndPlayOnResumes()
+	{
+		Game.Start("Ball_Digger");
+		Game.Exec("wait 2");
+		Assert.Null(GameObject.Find("PlayText(Clone)"));
+		Game.Exec("click BackButton");
+		Game.Exec("wait 1");
+		Assert.Equal(new Vector3(0, 1.5f, -2), GameObject.Find("PlayOnPlayOffDailogBox").transform.position);
+		Game.Exec("click 240 300");
+		Game.Exec("wait 1");
+		Assert.Equal(0, __launcherScript.throwBallCounter);
+		Game.Exec("click PlayOnButton");
+		Game.Exec("wait 1");
+		Game.Exec("click 240 300");
+		Game.Exec("wait 0.1");
+		Assert.Equal(1, __launcherScript.throwBallCounter);
+		Assert.Equal(0, Player.Exceptions);
+	}
 }
