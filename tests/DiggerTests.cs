@@ -122,11 +122,10 @@ public class DiggerTests
 		Assert.Equal(0, Player.Exceptions);
 	}
 
-	/// <summary>Seed 1, level 1 as tile 31: a colour bomb at the upper-left spoke every turn of the launcher clears the field on the sixth.</summary>
+	/// <summary>Seed 1, level 1 (tile 31): a colour bomb at the upper-left spoke every turn of the launcher clears the field on the sixth.</summary>
 	static void BombTheFieldAway()
 	{
 		Game.Start("Ball_Digger", 1);
-		LevelLoader.levelNumber = 31;
 		Game.Exec("wait 2");
 		Game.Exec("click ColorBlastPowBtn");
 		Game.Exec("wait 4.5");
@@ -224,6 +223,39 @@ public class DiggerTests
 		Game.Exec("click 240 300");
 		Game.Exec("wait 0.1");
 		Assert.Equal(1, __launcherScript.throwBallCounter);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ReloadButtonRestartsTheLevel()
+	{
+		ThrowAtUpperLeftSpoke();
+		Game.Exec("wait 1");
+		Game.Exec("click ReloadBtn");
+		Game.Exec("wait 1");
+		Assert.Equal(2, Player.Log.Count(l => l == "Loaded scene Ball_Digger"));
+		Assert.Equal(56, Balls());
+		Assert.Equal("14", Text("MovesText"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	// Issue 7 in this scene: the frame counter, and the pop effects that clear themselves.
+	[Fact]
+	public void FpsTextShowsTheFrameRate()
+	{
+		Game.Start("Ball_Digger");
+		Game.Exec("wait 1");
+		Assert.Equal("30.00 FPS", Text("FPS"));
+	}
+
+	[Fact]
+	public void PopEffectsGoWhenTheirParticlesAreDone()
+	{
+		ThrowAtUpperLeftSpoke();
+		Game.Exec("wait 0.5");
+		Assert.Equal(6, Player.Objects().Count(g => g.name == "StarParticle(Clone)"));
+		Game.Exec("wait 1");
+		Assert.DoesNotContain(Player.Objects(), g => g.name == "StarParticle(Clone)" || g.name == "Glow");
 		Assert.Equal(0, Player.Exceptions);
 	}
 }

@@ -15,6 +15,13 @@ namespace Host
 		static void Digger()
 		{
 			MainCamera(15, 0, 1.5f);
+			// Started on its own (not from a tile of the level pages), the scene plays as the tile of the
+			// saved digger level would: 10 digger tiles close each block of 40 (LevelLoader).
+			if (LevelLoader.levelNumber == 0)
+			{
+				int level = PlayerPrefs.GetInt("__levelCountPref");
+				LevelLoader.levelNumber = 40 * (level / 10) + 30 + level % 10 + 1;
+			}
 			// Falling balls pass through the field and the waiting ball, and meet only the bowls
 			// and the side walls; a thrown ball passes the bowls and walls.
 			foreach (int l in new[] { 0, GridLayer, FallingLayer, LauncherBallLayer }) Physics.IgnoreLayerCollision(FallingLayer, l);
