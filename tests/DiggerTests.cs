@@ -34,7 +34,7 @@ public class DiggerTests
 		Assert.Equal(56, Balls());
 		Assert.Equal(4, Balls("FixedBall(Clone)"));
 		Assert.Equal("14", Text("MovesText"));
-		Assert.Equal("boardUpTrigger", GameObject.Find("Boards").GetComponent<Animator>().lastTrigger);
+		Assert.Equal(14.5f, GameObject.Find("Boards").transform.position.y);
 		Assert.True(__launcherScript.isMouseUpEnabled);
 		Assert.Equal(0, Player.Exceptions);
 
@@ -44,6 +44,23 @@ public class DiggerTests
 		Assert.Equal(222, Balls());
 		Assert.Equal("55", Text("MovesText"));
 		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void EveryLevelHangsWholeFromItsFourFixedBalls()
+	{
+		for (int level = 0; level < 10; level++)
+		{
+			Game.Start("Ball_Digger");
+			PlayerPrefs.SetInt("__levelCountPref", level);
+			Player.LoadScene("Ball_Digger");
+			Game.Exec("wait 0.2");
+			int built = Balls();
+			GameObject.Find("_check").GetComponent<__UnLinkedBallCheckingScript>().unlinkCheck(Field);
+			Assert.Equal(built, Balls());
+			Assert.Equal(4, Balls("FixedBall(Clone)"));
+			Assert.Equal(0, Player.Exceptions);
+		}
 	}
 
 	[Fact]
@@ -109,6 +126,17 @@ public class DiggerTests
 		if (button == "AdjecentBlastPowBtn") Assert.Equal(54, Balls());
 		if (button == "ColorBlastPowBtn") Assert.Equal(0, Balls("purple(Clone)"));
 		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ABowlThatCollectsMoreThanItsShareLightsItsPower()
+	{
+		ThrowAtUpperLeftSpoke("ColorBlastPowBtn");
+		Game.Exec("wait 4");
+		Assert.True(__FallBallColectScript.__bowl3ColBalls > __PowerUpsManager.__collectedballs);
+		Assert.True(__FallBallColectScript.__bowl2ColBalls <= __PowerUpsManager.__collectedballs);
+		Assert.Equal(Color.white, GameObject.Find("ColorChangerPowBtn").GetComponent<SpriteRenderer>().color);
+		Assert.NotEqual(Color.white, GameObject.Find("AdjecentBlastPowBtn").GetComponent<SpriteRenderer>().color);
 	}
 
 	[Fact]

@@ -65,9 +65,11 @@ namespace Host
 			for (int i = 0; i < 4; i++)
 			{
 				var b = powerBtns[i] = Obj(btnNames[i], power.transform, -8.1f + 5.4f * i, 0);
-				Sprite(b, btnNames[i], 2, 2);
+				// Dim until its bowl has collected enough (BeginTrigger), dim again once used (EndTrigger).
+				Sprite(b, btnNames[i], 2, 2).color = new Color(1, 1, 1, 0.5f);
 				Box(b, 2, 2);
-				Anim(b);
+				Clip(b, "BeginTrigger", 0.3f, g => g.GetComponent<SpriteRenderer>().color = Color.white);
+				Clip(b, "EndTrigger", 0.3f, g => g.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f));
 				Add<__PowersBtnScript>(b, s =>
 				{
 					s.colorBompBallPartObj = colorBombAura;
@@ -136,9 +138,10 @@ namespace Host
 			Add<Rigidbody>(baseObj, r => { r.isKinematic = true; r.useGravity = false; });
 			Add<__FailedOnCollisionWithBaseScript>(baseObj);
 
-			// The boards: moves, score and its progress bar; they bounce after every move.
-			var boards = Obj("Boards", null, 0, 14.5f, -2);
-			Anim(boards);
+			// The boards: moves, score and its progress bar; they wait above the screen until their clip
+			// brings them down (the scripts play it at the start and after every move).
+			var boards = Obj("Boards", null, 0, 18, -2);
+			Clip(boards, "boardUpTrigger", 0.3f, g => g.transform.position = new Vector3(0, 14.5f, -2));
 			var moves = Obj("MovesText", boards.transform, -5.5f, 0);
 			Add<TextMesh>(moves);
 			var score = Obj("ScoreText", boards.transform, 0, 0);
