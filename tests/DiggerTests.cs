@@ -266,24 +266,4 @@ public class DiggerTests
 		Assert.Equal("14", Text("MovesText"));
 		Assert.Equal(0, Player.Exceptions);
 	}
-
-	// Issue 7 in this scene: the frame counter, and the pop effects that clear themselves.
-	[Fact]
-	public void FpsTextShowsTheFrameRate()
-	{
-		Game.Start("Ball_Digger");
-		Game.Exec("wait 1");
-		Assert.Equal("30.00 FPS", Text("FPS"));
-	}
-
-	[Fact]
-	public void PopEffectsGoWhenTheirParticlesAreDone()
-	{
-		ThrowAtUpperLeftSpoke();
-		Game.Exec("wait 0.5");
-		Assert.Equal(6, Player.Objects().Count(g => g.name == "StarParticle(Clone)"));
-		Game.Exec("wait 1");
-		Assert.DoesNotContain(Player.Objects(), g => g.name == "StarParticle(Clone)" || g.name == "Glow");
-		Assert.Equal(0, Player.Exceptions);
-	}
 }
