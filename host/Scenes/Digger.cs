@@ -102,7 +102,8 @@ namespace Host
 					s.pointTextObj = thirtyPoint;
 				});
 
-			// The field: its balls are built under MainObject, which turns as __FollowObj does.
+			// The field: its balls are built under MainObject, which would turn as __FollowObj turns
+			// (nothing of the digger's turns it: the spinner's __Spinner has no place here).
 			var follow = Obj("__FollowObj", null, -0.5f, 2);
 			var main = Obj("MainObject", null, 0, 4);
 			Add<__MyScript1>(main, s =>
