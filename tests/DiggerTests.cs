@@ -16,7 +16,7 @@ public class DiggerTests
 
 	static string Text(string obj) => GameObject.Find(obj).GetComponent<TextMesh>().text;
 
-	/// <summary>Seed 3, level 1: after 6.8 s the turning launcher aims at the upper-left spoke, where a purple ball pops three and cuts two loose.</summary>
+	/// <summary>Seed 3, level 1: after 6.8 s the turning launcher aims at the upper-left spoke, where a purple ball pops its group (six with itself) and cuts two loose.</summary>
 	static void ThrowAtUpperLeftSpoke(string power = null)
 	{
 		Game.Start("Ball_Digger", 3);
