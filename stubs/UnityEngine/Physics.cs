@@ -59,6 +59,7 @@ namespace UnityEngine
 			Vector3 oc = r.origin - WorldCenter;
 			float b = Vector3.Dot(oc, r.direction), c = oc.sqrMagnitude - WorldRadius * WorldRadius, disc = b * b - c;
 			dist = 0; normal = Vector3.zero;
+			if (WorldRadius <= 0) return false;
 			if (disc < 0) return false;
 			float s = (float)Math.Sqrt(disc);
 			dist = -b - s < 0 ? -b + s : -b - s;
@@ -85,6 +86,8 @@ namespace UnityEngine
 			float[] o = { r.origin.x, r.origin.y, r.origin.z }, d = { r.direction.x, r.direction.y, r.direction.z };
 			float[] lo = { c.x - h.x, c.y - h.y, c.z - h.z }, hi = { c.x + h.x, c.y + h.y, c.z + h.z };
 			dist = 0; normal = Vector3.zero;
+			// As Unity: a collider scaled to nothing (as a dialog shrunk away) takes no hits.
+			if (h.x <= 0 || h.y <= 0 || h.z <= 0) return false;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f) { if (o[i] < lo[i] || o[i] > hi[i]) return false; continue; }
@@ -118,10 +121,15 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-		/// <summary>The project's layer collision matrix: pairs of layers that never touch.</summary>
-		static readonly bool[,] ignoredLayers = new bool[32, 32];
-		public static void IgnoreLayerCollision(int a, int b, bool ignore = true) { ignoredLayers[a, b] = ignoredLayers[b, a] = ignore; }
-		public static bool GetIgnoreLayerCollision(int a, int b) => ignoredLayers[a, b];
+		/// <summary>The layer collision matrix of the project's physics settings (pairs that pass through each other); the scene's builder sets it.</summary>
+		static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+		public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
+		{
+			if (ignore) ignoredLayers.Add((Math.Min(a, b), Math.Max(a, b)));
+			else ignoredLayers.Remove((Math.Min(a, b), Math.Max(a, b)));
+		}
+		public static bool GetIgnoreLayerCollision(int a, int b) => ignoredLayers.Contains((Math.Min(a, b), Math.Max(a, b)));
+		internal static void ResetLayers() => ignoredLayers.Clear();
 
 		static List<Collider> Colliders() => Player.Objects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents().OfType<Collider>()).Where(c => c.Live).ToList();
 
@@ -182,7 +190,7 @@ namespace UnityEngine
 					if (a == b || b.attachedRigidbody == ra) continue;
 					var rb = b.attachedRigidbody;
 					if (rb != null && b.id < a.id || !a.Live || !b.Live) continue;
-					if (ignoredLayers[a.gameObject.layer, b.gameObject.layer]) continue;
+					if (GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
 					if (!Overlap(a, b, out Vector3 n, out float depth)) continue;
 					var key = (a, b);
 					now.Add(key);
@@ -224,6 +232,8 @@ namespace UnityEngine
 			foreach (var c in Colliders())
 			{
 				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+				// As Unity: a ray does not detect a collider that its origin is inside.
+				if ((c.Closest(origin) - origin).sqrMagnitude < 1e-10f) continue;
 				if (c.Raycast(ray, out RaycastHit h, maxDistance) && h.distance < best) { best = h.distance; hit = h; }
 			}
 			return best < float.MaxValue;
