@@ -242,14 +242,21 @@ public class ShooterTests
 	[Fact]
 	public void EscapeAfterAWinReturnsToTheMenuWithTheStarsAndTheNextTile()
 	{
-		// Started on its own, the scene plays tile 1.
-		Game.Start("Ball_Shooter");
+		Game.Start("ALL_Game");
+		Game.Exec("wait 1");
+		Game.Exec("click 1");
 		Game.Exec("wait 3");
+		Assert.Equal("Ball_Shooter", Application.loadedLevelName);
 		Throw();
 		Game.Exec("key escape");
+		Game.Exec("wait 1");
 		Assert.Equal("ALL_Game", Application.loadedLevelName);
 		Assert.Equal(3, PlayerPrefs.GetInt("1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("UpToLevels"));
+		// On the level page: tile 1 shows three stars, tile 2 is open and glows.
+		Assert.True(GameObject.Find("1").transform.GetChild(1).GetChild(2).gameObject.activeInHierarchy);
+		Assert.Equal("levelTile", GameObject.Find("2").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.True(GameObject.Find("2").transform.GetChild(2).gameObject.activeInHierarchy);
 		Assert.Equal(0, Player.Exceptions);
 	}
 
