@@ -57,4 +57,29 @@ public class HelpersTests
 		__UsefulShortcuts.ClearConsole();
 		Assert.Empty(Player.Log);
 	}
+
+	[Fact]
+	public void TheShootersWaveLauncherTurnAndHopBallMoveAsTheirScriptsSay()
+	{
+		Game.Start("Ball_Shooter");
+		Game.Exec("wait 1");
+		// The sine line: 20 points, half a unit apart, on sin(i + time).
+		var wave = GameObject.Find("Wave").GetComponent<LineRenderer>();
+		Assert.Equal(20, wave.positions.Length);
+		Assert.Equal(Mathf.Sin(3 + Time.time), wave.positions[3].y, 3);
+		// The launcher base turns once, 360 degrees at 190 a second, then stays.
+		var turn = GameObject.Find("LauncherBase").transform;
+		Assert.Equal(190f, turn.eulerAngles.z, 0);
+		Game.Exec("wait 2");
+		Assert.Equal(0f, turn.eulerAngles.z, 1);
+		// Each click, and the second of a double click, pushes the ball up by 5.
+		var hop = GameObject.Find("HopBall").GetComponent<Rigidbody>();
+		float before = hop.velocity.y;
+		Game.Exec("click 100 100");
+		Assert.InRange(hop.velocity.y - before, 4.3f, 5f);
+		before = hop.velocity.y;
+		Game.Exec("click 100 100");
+		Assert.InRange(hop.velocity.y - before, 4.3f, 5f);
+		Assert.Equal(0, Player.Exceptions);
+	}
 }

@@ -141,6 +141,20 @@ namespace Host
 			Add<RowUpAndDownScript>(main);
 			var dummy = Obj("DummyBall", null, 1.1f, -4.9f, -1);
 			Add<DummyCloneBallObjectScript>(dummy);
+
+			// A wave along the bottom edge, the launcher base's one turn as the level starts, and a
+			// ball in the corner that hops on clicks, on a layer that touches only its own floor.
+			Add<Test3>(Add<LineRenderer>(Obj("Wave", null, -4.75f, -7.9f, 1), r => r.useWorldSpace = false).gameObject);
+			Add<RotationTestScript>(launcherBase);
+			var hop = Obj("HopBall", null, -4.2f, -6.5f, 1);
+			var floor = Obj("HopFloor", null, -4.2f, -7.5f, 1);
+			hop.layer = floor.layer = 21;
+			for (int l = 0; l < 32; l++) if (l != 21) Physics.IgnoreLayerCollision(21, l);
+			Sprite(hop, "ball_white", 0.5f, 0.5f);
+			Sphere(hop, 0.25f);
+			Box(floor, 1, 0.2f);
+			Add<Rigidbody>(hop);
+			Add<Double_Click>(hop);
 		}
 	}
 }

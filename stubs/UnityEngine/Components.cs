@@ -61,6 +61,7 @@ namespace UnityEngine
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] positions = new Vector3[2];
+		public bool useWorldSpace = true;
 		public float startWidth, endWidth;
 		public Color startColor = Color.white, endColor = Color.white;
 		public void SetVertexCount(int n) { Array.Resize(ref positions, n); }

@@ -265,7 +265,7 @@ namespace UnityEngine
 		static System.Random rng = new System.Random(1);
 		/// <summary>Restarts the sequence; the host and the tests seed it.</summary>
 		public static void InitState(int seed) { rng = new System.Random(seed); }
-		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+		public static int Range(int min, int max) => max <= min + 1 ? min : rng.Next(min, max);
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 		public static float value => (float)rng.NextDouble();
 	}
