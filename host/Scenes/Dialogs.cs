@@ -30,6 +30,23 @@ namespace Host
 		}
 
 		/// <summary>
+		/// Escape leaves for the menu (the mode's btnScript) while one of the dialogs is open: its clip
+		/// shows the object, whose collider is a point that no click reaches.
+		/// </summary>
+		public static void MenuOnBack<T>(Dialogs d) where T : MonoBehaviour, new()
+		{
+			foreach (var dialog in new MonoBehaviour[] { d.Pause, d.Failed, d.Completed })
+			{
+				var back = Child(dialog.gameObject, "MenuOnBack");
+				Box(back, 0, 0, 0);
+				Add<T>(back);
+				back.SetActive(false);
+				Clip(dialog.gameObject, "Off_To_On", 0.5f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(true));
+				Clip(dialog.gameObject, "On_To_Off", 0f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(false));
+			}
+		}
+
+		/// <summary>
 		/// The shared dialogs, centred on the main camera (build it first). The girl is the mode's thrower
 		/// (an Animator); the digger has none (null). The stars' controller matches the loaded scene.
 		/// </summary>

@@ -167,20 +167,11 @@ namespace Host
 			Add<TextMesh>(fps);
 			Add<__HUDFPS>(fps);
 
-			// The shared dialogs (the stars of a win are in the completed one). Escape leaves for the
-			// menu (__btnScript) while one of them is open: its clip shows the object, whose collider is
-			// a point that no click reaches.
+			// The shared dialogs (the stars of a win are in the completed one); Escape leaves for the
+			// menu (__btnScript) while one of them is open.
 			var d = SharedDialogs(null);
 			d.Pause.powersManagerObj = power;
-			foreach (var dialog in new MonoBehaviour[] { d.Pause, d.Failed, d.Completed })
-			{
-				var back = Child(dialog.gameObject, "MenuOnBack");
-				Box(back, 0, 0, 0);
-				Add<__btnScript>(back);
-				back.SetActive(false);
-				Clip(dialog.gameObject, "Off_To_On", 0.5f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(true));
-				Clip(dialog.gameObject, "On_To_Off", 0f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(false));
-			}
+			MenuOnBack<__btnScript>(d);
 			Add<__MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.playText = d.PlayText; });
 		}
 	}

@@ -122,17 +122,7 @@ namespace Host
 			var d = SharedDialogs(girl);
 			d.Pause.powersManagerObj = powers;
 			d.Pause.exchangerObj = exchanger;
-			// Escape leaves for the menu (btnScript) while one of the dialogs is open: its clip shows the
-			// object, whose collider is a point that no click reaches.
-			foreach (var dialog in new MonoBehaviour[] { d.Pause, d.Failed, d.Completed })
-			{
-				var back = Child(dialog.gameObject, "MenuOnBack");
-				Box(back, 0, 0, 0);
-				Add<btnScript>(back);
-				back.SetActive(false);
-				Clip(dialog.gameObject, "Off_To_On", 0.5f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(true));
-				Clip(dialog.gameObject, "On_To_Off", 0f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(false));
-			}
+			MenuOnBack<btnScript>(d);
 
 			Add<MyScript1>(main, s => { s.LevelDataTextFile = Levels("ShooterLevels.txt"); s.Colorballs = balls; s.topBarObj = ShooterTopBar(); s.powerMangerObj = powers; });
 			Add<SlideScript>(main, s => { s.endPos = new Vector3(-0.5f, 0, 0); s.beforEndPoint = -0.3f; });

@@ -42,17 +42,7 @@ namespace Host
 			d.Pause.powersManagerObj = power;
 			d.Pause.exchangerObj = exchanger;
 			d.BackButton.layer = 5;
-			// Escape leaves for the menu while one of the dialogs is open (the shared btnScript, as in
-			// the shooter: its clip shows the object, whose collider is a point that no click reaches).
-			foreach (var dialog in new MonoBehaviour[] { d.Pause, d.Failed, d.Completed })
-			{
-				var back = Child(dialog.gameObject, "MenuOnBack");
-				Box(back, 0, 0, 0);
-				Add<btnScript>(back);
-				back.SetActive(false);
-				Clip(dialog.gameObject, "Off_To_On", 0.5f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(true));
-				Clip(dialog.gameObject, "On_To_Off", 0f, g => g.transform.Find("MenuOnBack").gameObject.SetActive(false));
-			}
+			MenuOnBack<btnScript>(d);
 			Add<_MyScript1>(main, m =>
 			{
 				m.LevelDataTextFile = Levels("SpinnerLevels.txt");
