@@ -229,6 +229,18 @@ public class ShooterTests
 	}
 
 	[Fact]
+	public void ReloadButtonRestartsTheLevel()
+	{
+		var m = Play(4);
+		Throw();
+		Game.Exec("click ReloadBtn");
+		Game.Exec("wait 3");
+		Assert.Equal(0, launcherScript.throwBallCounter);
+		Assert.Equal(23, Balls(GameObject.Find("MainObject").GetComponent<MyScript1>()));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void BoardFollowsTheLowestRow()
 	{
 		var m = Play(4);

@@ -118,6 +118,10 @@ namespace Host
 			Add<TextMesh>(Child(board, "PointsText", 3));
 			Add<ScoreScript>(board, s => { s.scoreObj = bar; s.speedFact = 0.02f; });
 			Add<HUDFPS>(Add<TextMesh>(Obj("FPSText", null, -3.5f, -7.8f, -3)).gameObject);
+			var reload = Obj("ReloadBtn", null, 4.2f, -4.3f, -3);
+			Sprite(reload, "reload", 0.8f, 0.8f);
+			Box(reload, 0.8f, 0.8f);
+			Add<reloadScript>(reload);
 
 			var d = SharedDialogs(girl);
 			d.Pause.powersManagerObj = powers;
