@@ -32,8 +32,8 @@ namespace Host
 			var topBar = Prefab("TopBar");
 			Sprite(topBar, "top_bar", 17, 0.2f);
 			Box(topBar, 17, 0.2f);
-			var tenPoint = DiggerPointText("Ten_PointObj", "+10");
-			var thirtyPoint = DiggerPointText("PointText", "+30");
+			var tenPoint = PointText("Ten_PointObj", "+10");
+			var thirtyPoint = PointText("PointText", "+30");
 
 			// The bowls, with a torch each that glows as it fills, and walls that keep falling balls over them.
 			var bowls = new List<GameObject>();

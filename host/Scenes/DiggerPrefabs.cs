@@ -28,15 +28,6 @@ namespace Host
 			return balls;
 		}
 
-		/// <summary>A text that rises and fades, then adds its points to the digger's score.</summary>
-		static GameObject DiggerPointText(string name, string text)
-		{
-			var p = Prefab(name);
-			Add<TextMesh>(p, t => t.text = text);
-			Add<Plus_10_Point_DestroyWithFed_Script>(p, s => s.speedFactor = 0.05f);
-			return p;
-		}
-
 		/// <summary>A burst of particles that removes itself when its particles are done.</summary>
 		static GameObject DiggerBurst(string name)
 		{

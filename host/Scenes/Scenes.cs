@@ -106,6 +106,15 @@ namespace Host
 			return new TextAsset(r.ReadToEnd().Replace("\r\n", "\n").TrimEnd('\n')) { name = file };
 		}
 
+		/// <summary>Points that rise and fade, then add themselves to the mode's score (a prefab).</summary>
+		public static GameObject PointText(string name, string text)
+		{
+			var p = Prefab(name);
+			Add<TextMesh>(p, t => t.text = text);
+			Add<Plus_10_Point_DestroyWithFed_Script>(p, s => s.speedFactor = 0.05f);
+			return p;
+		}
+
 		/// <summary>The orthographic main camera of every scene.</summary>
 		public static Camera MainCamera(float size = 5, float x = 0, float y = 0)
 		{

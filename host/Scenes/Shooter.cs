@@ -20,7 +20,7 @@ namespace Host
 			}
 			var balls = new List<GameObject>();
 			foreach (var c in ShooterColours) balls.Add(ShooterBall(c));
-			var tenPoints = ShooterPoints();
+			var tenPoints = PointText("PointText", "+10");
 
 			var follow = Obj("FollowObj", null, -0.5f);
 			var main = Obj("MainObject", null, -0.5f, -14);

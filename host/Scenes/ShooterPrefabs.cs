@@ -56,15 +56,6 @@ namespace Host
 			return p;
 		}
 
-		/// <summary>The points that fly to the score: "+10" for a pop, set to "+30" by a bowl.</summary>
-		static GameObject ShooterPoints()
-		{
-			var p = Prefab("PointText");
-			Add<TextMesh>(p, t => t.text = "+10");
-			Add<Plus_10_Point_DestroyWithFed_Script>(p, s => s.speedFactor = 0.05f);
-			return p;
-		}
-
 		/// <summary>The lightning along a cleared row: four strokes that flicker through their textures and fade.</summary>
 		static GameObject ShooterThunder()
 		{

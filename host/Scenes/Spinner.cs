@@ -59,7 +59,7 @@ namespace Host
 			Add<_MainUpAndDownClassScript>(main, s => { s.followObject = follow; s.speed = 0.25f; });
 
 			var check = Obj("check");
-			Add<_CheckingScript>(check, c => { c.starParticle = SpinnerStarParticle(); c.Ten_PointObj = SpinnerTenPoint(); });
+			Add<_CheckingScript>(check, c => { c.starParticle = SpinnerStarParticle(); c.Ten_PointObj = PointText("TenPoint", "+10"); });
 			Add<_UnLinkedBallCheckingScript>(check);
 			Add<ColorBombPowerScript>(check);
 			Audio(check, "BallsBurst");

@@ -61,15 +61,6 @@ namespace Host
 			return s;
 		}
 
-		/// <summary>The "+10" of a popped ball: flies to PointsText and adds its points there.</summary>
-		static GameObject SpinnerTenPoint()
-		{
-			var t = Prefab("TenPoint");
-			Add<TextMesh>(t, m => m.text = "+10");
-			Add<Plus_10_Point_DestroyWithFed_Script>(t, p => p.speedFactor = 0.05f);
-			return t;
-		}
-
 		/// <summary>The "+30" of Bowl_4 (its script adds the points itself).</summary>
 		static GameObject SpinnerBowlPoint()
 		{
