@@ -38,7 +38,7 @@ public class _CheckingScript : MonoBehaviour {
 		// Every cell starts as -99 so that checkSame treats it as unvisited.
 		for(int i = 0 ; i < 20000 ; i ++)
 		{
-			for(int j = 0 ; j < mScript.RowEven ; j++)
+			for(int j = 0 ; j < mScript.RowOdd ; j++)
 			{
 				tempArray[i , j]  = -99;
 			}

@@ -125,6 +125,19 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void ARedShotPopsTheRedGroup()
+	{
+		var m = Play(0, 5);
+		Game.Exec("click ExchangeBall");
+		Game.Exec("wait 1");
+		Throw("200 640");
+		// Red is colour 0: every cell of the search marks, the last column too, must start unvisited.
+		Assert.DoesNotContain(m.BallObject.Cast<GameObject>(), b => b && b.name == "red(Clone)");
+		Assert.Equal(60, _ScoreScript._scoreVal);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void BallLandsOnTheCellOfTheTurnedGrid()
 	{
 		var m = Play(0, 1);
@@ -210,9 +223,10 @@ public class SpinnerTests
 	}
 
 	[Fact]
-	public void WinSavesProgressAndNextPlaysTheNextSpinnerLevel()
+	public void StartedAloneAWinSavesProgressAndNextPlaysTheNextSpinnerLevel()
 	{
-		Play(0, 5);
+		Game.Start("Ball_Spinner", 5);
+		Game.Exec("wait 2");
 		Throw("240 600");
 		Assert.Equal(Vector3.one, GameObject.Find("LevelCompletedDailogBox").transform.localScale);
 		Assert.Equal(16, PlayerPrefs.GetInt("UpToLevels"));

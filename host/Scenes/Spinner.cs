@@ -11,6 +11,13 @@ namespace Host
 		static void Spinner()
 		{
 			MainCamera(10);
+			// Started on its own (not from a tile of the level pages), the scene plays as the tile of the
+			// saved spinner level would: 15 spinner tiles follow the shooter's in each block of 40 (LevelLoader).
+			if (LevelLoader.levelNumber == 0)
+			{
+				int level = PlayerPrefs.GetInt("_levelCountPref");
+				LevelLoader.levelNumber = 40 * (level / 15) + 15 + level % 15 + 1;
+			}
 			// The project's layer matrix: falling balls (12) pass the cluster, limits and launcher
 			// balls (8) and the buttons (5); side volleys (10) fly in over the walls (9).
 			Physics.IgnoreLayerCollision(12, 8);
