@@ -87,10 +87,10 @@ public class ColorBombPowScript : MonoBehaviour {
                 }
             }
 
-            // checkInt is not reset here, unlike in the neighbour blast.
             unCheckScript.unlinkCheck(mScript);
             LevelCompletedScript.gameOver(UnLinkedBallCheckingScript.checkInt, mScript);
             LevelFailedScript.gameFailed(UnLinkedBallCheckingScript.checkInt, mScript);
+            UnLinkedBallCheckingScript.checkInt = 0;
         }
     }
 

@@ -21,7 +21,9 @@ public class UILabel : UIWidget
 
 public class UISlider : MonoBehaviour
 {
-	public float value;
+	[SerializeField] float mValue;
+	/// <summary>The bar's fill, kept within 0..1.</summary>
+	public float value { get { return mValue; } set { mValue = Mathf.Clamp01(value); } }
 }
 
 /// <summary>One entry of an On Click list: a method of a script, called by name.</summary>

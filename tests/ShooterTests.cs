@@ -92,11 +92,26 @@ public class ShooterTests
 	{
 		var m = Play(2);
 		Throw();
+		Assert.Contains(Player.Log, l => l.StartsWith("Sound: BubbleAdd on "));
 		Game.Exec("wait 2");
 		Assert.Equal(0, Balls(m));
 		// Three blue balls hung from the yellow ones; a ball landing where two bowls meet counts in both.
 		Assert.InRange(FallBallColectScript.bowl1ColBalls + FallBallColectScript.bowl2ColBalls + FallBallColectScript.bowl3ColBalls + FallBallColectScript.bowl4ColBalls, 3, 6);
 		Assert.Equal(0, Player.Objects().Count(g => g.GetComponent<FallingEffectsScript>() != null));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void BallsCutLooseFallPastTheWaitingBallsAndEachOtherIntoTheBowls()
+	{
+		Play(4);
+		// Clearing the top row cuts the whole board loose over the launcher.
+		GameObject.Find("PowerManager").GetComponent<RowDestroyerPowerScript>().checkSame(1, 0, 0);
+		Game.Exec("wait 1");
+		Assert.All(Player.Objects().Where(g => g.layer == 12), g => Assert.Equal(0, g.transform.position.z));
+		Game.Exec("wait 1");
+		Assert.DoesNotContain(Player.Objects(), g => g.layer == 12);
+		Assert.True(FallBallColectScript.bowl1ColBalls + FallBallColectScript.bowl2ColBalls + FallBallColectScript.bowl3ColBalls + FallBallColectScript.bowl4ColBalls >= 15);
 		Assert.Equal(0, Player.Exceptions);
 	}
 
@@ -127,6 +142,9 @@ public class ShooterTests
 		Throw();
 		Assert.False(PowersBtnScript.isPowColorBlast);
 		Assert.DoesNotContain(m.transform.Cast<Transform>(), t => t.name == colour);
+		// The bomb leaves no rows counted: clearing the top row then empties the board and wins.
+		GameObject.Find("PowerManager").GetComponent<RowDestroyerPowerScript>().checkSame(1, 0, 0);
+		Assert.True(LevelCompletedDailogBoxScript.isCompletedDailogOn);
 		Assert.Equal(0, Player.Exceptions);
 	}
 
@@ -152,13 +170,17 @@ public class ShooterTests
 	[Fact]
 	public void ScoreMovesAndProgressFollowPlay()
 	{
-		Play(4);
+		Play(5);
 		Throw();
 		Game.Exec("wait 2");
 		string show = Game.Show();
-		Assert.Contains("MovesText at (-3.0, 7.3, -3.0): text \"10\"", show);
-		Assert.Contains("PointsText at (3.0, 7.3, -3.0): text \"70\"", show);
-		Assert.InRange(GameObject.Find("ProgressBar").GetComponent<UISlider>().value, 0.33f, 0.35f);
+		Assert.Contains("MovesText at (-3.0, 7.3, -3.0): text \"14\"", show);
+		Assert.Contains("PointsText at (3.0, 7.3, -3.0): text \"170\"", show);
+		Assert.InRange(GameObject.Find("ProgressBar").GetComponent<UISlider>().value, 0.84f, 0.86f);
+		// 200 points fill the bar, and it stays full past them.
+		Throw();
+		Assert.True(ScoreScript.scoreVal > 200);
+		Assert.Equal(1, GameObject.Find("ProgressBar").GetComponent<UISlider>().value);
 		Assert.Equal(0, Player.Exceptions);
 	}
 

@@ -18,6 +18,10 @@ namespace Host
 				int level = PlayerPrefs.GetInt("levelCountPref");
 				LevelLoader.levelNumber = 40 * (level / 15) + level % 15 + 1;
 			}
+			// Falling balls pass through the board, the waiting balls and each other, and meet only
+			// the bowls and the side walls.
+			foreach (int l in new[] { 0, FallingLayer }) Physics.IgnoreLayerCollision(FallingLayer, l);
+			Resources.Assets["BubbleAdd"] = new AudioClip("BubbleAdd");
 			var balls = new List<GameObject>();
 			foreach (var c in ShooterColours) balls.Add(ShooterBall(c));
 			var tenPoints = PointText("PointText", "+10");
@@ -34,6 +38,7 @@ namespace Host
 			foreach (var (name, x) in new[] { ("Cube", -4.5f), ("Cube 1", 4.5f) })
 			{
 				var wall = Obj(name, null, x);
+				wall.layer = BowlLayer;
 				Sprite(wall, "wall", 1, 30);
 				Box(wall, 1, 30);
 			}
@@ -95,6 +100,7 @@ namespace Host
 			for (int i = 0; i < 4; i++)
 			{
 				var bowl = Obj("Bowl_" + (i + 1), null, i * 2 - 3, -7.7f);
+				bowl.layer = BowlLayer;
 				Sprite(bowl, "bowl", 2, 0.6f);
 				Box(bowl, 2, 0.6f);
 				var torch = Child(bowl, "Torch", 0, 0.5f);
