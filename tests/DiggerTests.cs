@@ -35,6 +35,7 @@ public class DiggerTests
 		Assert.Equal(4, Balls("FixedBall(Clone)"));
 		Assert.Equal("14", Text("MovesText"));
 		Assert.Equal(14.5f, GameObject.Find("Boards").transform.position.y);
+		Assert.Equal(new Vector3(-7.5f, 14.5f, -2), GameObject.Find("MovesBall").GetComponent<__DummyCloneBallObjectScript>().dummyBall.transform.position);
 		Assert.True(__launcherScript.isMouseUpEnabled);
 		Assert.Equal(0, Player.Exceptions);
 

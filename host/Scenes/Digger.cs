@@ -149,7 +149,8 @@ namespace Host
 			Add<TextMesh>(score);
 			var bar = Obj("ProgressBar", boards.transform, 5, 0);
 			Add<UISlider>(bar);
-			var dummy = Obj("MovesBall", boards.transform, -7.5f, 0);
+			// The moves ball is made in Start and is not the boards' child: it sits where they come to rest.
+			var dummy = Obj("MovesBall", null, -7.5f, 14.5f, -2);
 			Add<__DummyCloneBallObjectScript>(dummy);
 			Add<__ScoreScript>(Obj("ScoreManager"), s =>
 			{
