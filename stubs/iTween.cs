@@ -15,7 +15,6 @@ public class iTweenPath : MonoBehaviour
 			var p = g.GetComponent<iTweenPath>();
 			if (p != null && p.pathName == requestedName) return p.nodes.ToArray();
 		}
-		Debug.Log("No path with that name (" + requestedName + ") exists! Are you sure you wrote it correctly?");
 		return null;
 	}
 }

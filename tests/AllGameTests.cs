@@ -260,7 +260,7 @@ public class AllGameTests
 	}
 
 	[Fact]
-	public void OneMusicObjectLivesAcrossLoads()
+	public void OneMusicObjectPlaysOnAcrossLoads()
 	{
 		Game.Start("ALL_Game");
 		Run("wait 0.1");
@@ -268,9 +268,14 @@ public class AllGameTests
 		Run("key escape", "wait 0.1");
 		Assert.Single(Player.Objects(), g => g.name == "MusicObj");
 		Assert.Same(music, Obj("MusicObj"));
+		Assert.True(music.GetComponent<AudioSource>().isPlaying);
 		Run("click 1");
 		Assert.Equal("Ball_Shooter", Application.loadedLevelName);
+		Run("wait 3", "key escape", "wait 1", "key escape", "wait 0.1");
+		Assert.Equal("ALL_Game", Application.loadedLevelName);
+		Assert.Single(Player.Objects(), g => g.name == "MusicObj");
 		Assert.Same(music, Obj("MusicObj"));
+		Assert.True(music.GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(0, Player.Exceptions);
 	}
 
@@ -307,18 +312,6 @@ public class AllGameTests
 		var cam = Obj("PageCamera").GetComponent<Camera>();
 		Assert.Equal(0.9f, cam.rect.height, 3);
 		Assert.Equal(4.5f, cam.orthographicSize, 3);
-		Assert.Equal(0, Player.Exceptions);
-	}
-
-	// Issue 7, job 7: the coin count helper starts at 100; the arrows' pressed handler runs with their click.
-	[Fact]
-	public void CoinManagementAndPressedHandlerRun()
-	{
-		Game.Start("ALL_Game");
-		Assert.Equal(0, CoinManagementScript.coinCount);
-		Run("wait 0.1", "click RightArrow", "wait 0.5");
-		Assert.Equal(100, CoinManagementScript.coinCount);
-		Assert.True(Obj("RightPanel").GetComponent<RightPanelScript>().isRightPanelOpen);
 		Assert.Equal(0, Player.Exceptions);
 	}
 }

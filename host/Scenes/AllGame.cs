@@ -65,7 +65,8 @@ namespace Host
 			var rate = Add<RateAndMoreGamesScript>(services, r => { r.isGoogle = true; r.androidMoreGamesUrl = "https://play.google.com/store/apps/developer?id=BubbleGames"; });
 			Add<ViMAPSNPScript>(Obj("ViMAPSNPPrefab"));
 			var music = Obj("MusicObj");
-			Audio(music, "menuMusic").loop = true;
+			var tune = Audio(music, "menuMusic");
+			tune.loop = tune.playOnAwake = true;
 			Add<MusicObjScript>(music);
 
 			var coins = Obj("Coins", ui.transform, 0, 360);

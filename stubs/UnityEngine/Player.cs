@@ -99,6 +99,7 @@ namespace UnityEngine
 		{
 			if (c is MonoBehaviour m && !m.awoken && !Building) { m.awoken = true; Call(m, "Awake"); }
 			if (c is Animator a && !Building) a.Enter();
+			if (c is AudioSource s && s.playOnAwake && !Building) s.Play();
 		}
 		internal static void AwakeTree(GameObject g)
 		{
