@@ -53,6 +53,7 @@ public class __CheckingScript : MonoBehaviour
 	{
 
 		// Only the first call marks and counts the starting cell.
+		bool isFirstCall = isMainBall;
 		if (isMainBall)
 		{
 			tempArray [row, col] = ballIndex;
@@ -146,9 +147,10 @@ public class __CheckingScript : MonoBehaviour
 
 		}
 
+		// Only the first call goes on from here, once the whole group is marked.
+		if (!isFirstCall) return;
 		// count covers the whole group, e.g. shot ball plus two same-coloured neighbours gives 3
-		// and pops. Recursive frames also reach this point, so the destroy or reset pass can run
-		// from inside the recursion before the group is complete.
+		// and pops.
 		if (count>2)
 		{
 			isReadyToDestroy = true;		

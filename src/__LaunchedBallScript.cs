@@ -90,6 +90,8 @@ public class __LaunchedBallScript : MonoBehaviour {
 			__PowersBtnScript.isPowAdjecentBlast = false;
 			__PowersBtnScript.isPowColorBlast = false;
 			
+			chkScript.isMainBall = true;
+			chkScript.count = 0 ;
 			chkScript.checkSame(__BallesColorValueGetScript.BallColorValue(gameObject.name), 21, 8);
 			
 			print("After 10 _______________________");

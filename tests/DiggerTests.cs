@@ -104,7 +104,7 @@ public class DiggerTests
 	{
 		ThrowAtUpperLeftSpoke();
 		Game.Exec("wait 0.7");
-		Assert.Contains("Sound: BubbleBurst on _check", Player.Log);
+		Assert.Equal(1, Player.Log.Count(l => l == "Sound: BubbleBurst on _check"));
 		Assert.Equal(2, Player.Objects().Count(g => g.GetComponent<__FallingEffectsScript>() != null));
 		Game.Exec("wait 2");
 		Assert.Equal(2, __FallBallColectScript.__bowl2ColBalls);
