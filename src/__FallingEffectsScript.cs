@@ -3,8 +3,8 @@ using UnityEngine;
 public class __FallingEffectsScript : MonoBehaviour {
 
 	public float gravity = 5;
-	public int initialVelocity = Random.Range(-3,3);
-	public float initialAngle = Random.Range(-90f,90f);
+	public int initialVelocity;
+	public float initialAngle;
 	public float lowerLimit=-14f;
 	private Transform _transform;
 	private Vector3 _velocity;
@@ -15,6 +15,12 @@ public class __FallingEffectsScript : MonoBehaviour {
 	public static int __bowl3PowerCount;
 	public static int __bowl4PowerCount;
 	
+	// The engine forbids Random in a constructor, so the random start values are drawn here.
+	void Awake () {
+		initialVelocity = Random.Range(-3,3);
+		initialAngle = Random.Range(-90f,90f);
+	}
+
 	// Use this for initialization
 	void Start () {
 		_transform = transform;
