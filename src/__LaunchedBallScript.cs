@@ -106,7 +106,8 @@ public class __LaunchedBallScript : MonoBehaviour {
 	void OnCollisionEnter(Collision collision)
 	{
 		
-		// Only the first collision of this ball is processed; later contacts are ignored.
+		// Only the first collision of this ball with something other than a bound is processed;
+		// later contacts are ignored.
 		if(isOneTimeCollision)
 		{
 			isOneTimeCollision = false;
@@ -118,6 +119,7 @@ public class __LaunchedBallScript : MonoBehaviour {
 			}
 			if(collision.gameObject.tag== "Bound")
 			{
+				isOneTimeCollision = true;
 				isSideContacted = true;
 				boundHitPosList.Add(gameObject.transform.position);
 			}
