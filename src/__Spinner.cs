@@ -6,11 +6,13 @@ public class __Spinner : MonoBehaviour {
 	private bool isSpinCompleted;
 	public float value;
 	public float speed=.01f;
+	private float startAngle;
 	
 	// Use this for initialization
 	void Start () 
 	{
 		isSpinCompleted=true;
+		startAngle=transform.rotation.eulerAngles.z;
 		
 		
 	}
@@ -44,9 +46,9 @@ public class __Spinner : MonoBehaviour {
 
 	public void spinningMethod(float angle)
 	{
-		// The target is worked out again from the current rotation each frame, so it moves while
-		// the spin runs.
-		desiredAngle=90-angle+transform.rotation.eulerAngles.z;
+		// The target is measured from the rotation at the start, so it stays put while the spin
+		// runs.
+		desiredAngle=90-angle+startAngle;
 		Debug.Log(desiredAngle);
 		
 		
