@@ -26,12 +26,14 @@ public class __testLaserScript : MonoBehaviour {
 		// Draws from this object to the first hit.
 		if(Physics.Raycast(transform.position,forwardDir,out hitInfo,Mathf.Infinity)){
 			lineRenderer.enabled=true;
+			lineRenderer.SetVertexCount (2);
 			lineRenderer.SetPosition (0,transform.position);
 			lineRenderer.SetPosition (1, hitInfo.point);
 			// Only a hit on the object named "Cube 1" adds a bounce point.
 			if(hitInfo.collider.gameObject.name=="Cube 1"){
 				Vector3 reflected =Vector3.Reflect(hitInfo.point-transform.position,hitInfo.normal);
-				lineRenderer.SetPosition(2,reflected);
+				lineRenderer.SetVertexCount (3);
+				lineRenderer.SetPosition(2,hitInfo.point+reflected);
 			}
 
 		}
