@@ -32,13 +32,13 @@ public class __testScript : MonoBehaviour
 						if (Physics.Raycast (startPoint, forwardDir, out hit, 1000, layerMask)) {
 								float angle = gameObject.GetComponent<__launcherScript>().angle;
 								// Between 65 and 114 degrees, exclusive, the line runs straight to
-								// the first hit. Outside that range it bounces, and with n = 3 it
-								// fills points 1 and 2.
+								// the first hit. Outside that range it bounces and fills points 1
+								// to n - 1.
 								if (angle > 65 && angle < 114) {
 										lineRenderer.SetVertexCount (2);
 										lineRenderer.SetPosition (1, hit.point);
 								} else {
-										lineRenderer.SetVertexCount (3);
+										lineRenderer.SetVertexCount (n);
 										lineRenderer.SetPosition (i, hit.point);
 										Vector3 reflected = Vector3.Reflect ((hit.point - startPoint).normalized, hit.normal);
 										// Adds 0.7 to y, tilting each bounce upward. The direction
