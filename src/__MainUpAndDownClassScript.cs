@@ -20,9 +20,8 @@ public class __MainUpAndDownClassScript : MonoBehaviour {
 		// remaining angle.
 		transform.rotation = Quaternion.Slerp (transform.rotation, followObject.transform.rotation, Mathf.SmoothStep(0.0f, 1.0f, speed));
 
-		// Only z is compared, in 0–360 degrees, so tilts across 0 differ by nearly 360 and never
-		// snap.
-		var mainDifferenceY = followObject.transform.rotation.eulerAngles.z-transform.rotation.eulerAngles.z;
+		// Only z is compared, brought into -180..180 degrees, so tilts across 0 snap as well.
+		var mainDifferenceY = Mathf.Repeat(followObject.transform.rotation.eulerAngles.z-transform.rotation.eulerAngles.z+180,360)-180;
 
 		if (mainDifferenceY > 0) 
 		{
