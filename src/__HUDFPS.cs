@@ -17,8 +17,8 @@ public class __HUDFPS : MonoBehaviour {
 	{
 		timeleft -= Time.deltaTime;
 		// Averages per-frame FPS scaled by timeScale, not frames over elapsed time. Frames of 0.01
-		// s and 0.03 s show 66.67, not 50; with timeScale 0 it shows 0.
-		accum += Time.timeScale/Time.deltaTime;
+		// s and 0.03 s show 66.67, not 50; a frame with timeScale 0 (no time passed) counts 0.
+		accum += Time.deltaTime>0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 
 		// Interval ended - update GUI text and start new interval
