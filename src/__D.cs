@@ -10,6 +10,8 @@ public class __D {
 	/// defined.
 	/// </summary>
 	[Conditional("DEBUG_LEVEL_LOG")]
+	[Conditional("DEBUG_LEVEL_WARN")]
+	[Conditional("DEBUG_LEVEL_ERROR")]
 	public static void log( object format, params object[] paramList ){
 		if( format is string ){
 			Debug.Log( string.Format( format as string, paramList ) );
@@ -22,6 +24,7 @@ public class __D {
 	
 	[Conditional("DEBUG_LEVEL_LOG")]
 	[Conditional("DEBUG_LEVEL_WARN")]
+	[Conditional("DEBUG_LEVEL_ERROR")]
 	public static void warn( object format, params object[] paramList ){
 		// Strings are used as format strings with paramList, and other objects are logged as they
 		// are.
@@ -34,7 +37,6 @@ public class __D {
 
 	
 	[Conditional("DEBUG_LEVEL_LOG")]
-	[Conditional("DEBUG_LEVEL_WARN")]
 	[Conditional("DEBUG_LEVEL_ERROR")]
 	public static void error( object format, params object[] paramList ){
 		if( format is string ){
