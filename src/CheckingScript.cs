@@ -45,6 +45,7 @@ public class CheckingScript : MonoBehaviour
     {
         // Only the first call, for the ball just shot, marks its own cell. Recursive calls arrive
         // on cells their caller has already marked and counted.
+        bool isFirstCall = isMainBall;
         if (isMainBall)
         {
             tempArray[row, col] = ballIndex;
@@ -278,6 +279,8 @@ public class CheckingScript : MonoBehaviour
             #endregion
         }
         #endregion
+        // Only the first call goes on from here, once the whole group is marked.
+        if (!isFirstCall) return;
         // A group counts only at three or more balls, including the shot ball. With count 2,
         // nothing is removed.
         if (count > 2)

@@ -324,6 +324,8 @@ public class ShooterTests
 		chk.checkSame(4, 2, 3);
 		// Even row 2 reaches up to (1,2) and (1,3), odd row 1 to (0,3) and (0,4): the six yellows, no purple.
 		Assert.Equal(6, chk.count);
+		// The group pops once, after the whole fill.
+		Assert.Single(Player.Log, l => l == "Sound: BubbleBurst on check");
 		Assert.Null(m.BallObject[1, 2]);
 		Assert.Equal("purple(Clone)", m.BallObject[1, 4].name);
 		Assert.Equal(0, Player.Exceptions);
