@@ -10,7 +10,7 @@ public class ColorBombPowerScript : MonoBehaviour {
     _UnLinkedBallCheckingScript unCheckScript;
     bool isMainBall;
     /// <summary>
-    /// Initialised only up to RowEven columns; any column past that reads 0, not the -99 sentinel.
+    /// -99 marks an unvisited cell, ballIndex a cell to clear and -98 a walked cell of another colour.
     /// </summary>
     int[,] tempArray = new int[20000,20];
     bool isReadyToDestroy = true;
@@ -21,10 +21,10 @@ public class ColorBombPowerScript : MonoBehaviour {
 	void Start () {
         mScript = GameObject.Find("MainObject").GetComponent<_MyScript1>();
         unCheckScript = gameObject.GetComponent<_UnLinkedBallCheckingScript>();
-        // mScript must be found and have RowEven set before this loop, or Start throws.
+        // mScript must be found and have RowOdd set before this loop, or Start throws.
         for(int row=0;row<20000;row++)
         {
-            for (int col = 0; col < mScript.RowEven; col++)
+            for (int col = 0; col < mScript.RowOdd; col++)
             {
                 tempArray[row, col] = -99;
             }
@@ -39,8 +39,10 @@ public class ColorBombPowerScript : MonoBehaviour {
 
     public void checkSame(int ballIndex, int row, int col)
     {
-        // isMainBall starts false and is never set true here, so the hit cell is marked only if a
-        // neighbour pass marks it.
+        // Recursive calls arrive on cells their caller has already marked, so only the first call
+        // finds its cell unvisited; it marks the hit cell for clearing.
+        bool isFirstCall = tempArray[row, col] == -99;
+        isMainBall = isFirstCall;
         if(isMainBall)
         {
             tempArray[row, col] = ballIndex;
@@ -53,19 +55,20 @@ public class ColorBombPowerScript : MonoBehaviour {
         {
             if (col - 1 >= 0 && tempArray[row, col - 1] == -99 && mScript.BallObject[row, col - 1] != null)
             {
-                // Recursion happens before the cell is marked, so the -99 test guards only cells
-                // already marked as matches; a run of other colours can be entered again.
+                // Each cell is marked as walked before the recursive call, so no cell is entered
+                // twice; a match is then marked for clearing.
+                tempArray[row, col - 1] = -98;
                 checkSame(ballIndex, row, col - 1);
-                // Only cells whose colour matches are marked; others are walked through but left
-                // at -99.
+                // Only cells whose colour matches are marked; others are walked through and keep
+                // -98 until the clearing pass.
                 if(ballIndex==_BallesColorValueGetScript.BallColorValue(mScript.BallObject[row,col-1].name))
                 {
                     tempArray[row, col - 1] = ballIndex;
                 }
             }
-            // Column limits use RowOdd, while Start filled markers up to RowEven.
             if (col + 1 < mScript.RowOdd && tempArray[row, col + 1] == -99 && mScript.BallObject[row, col + 1] != null)
             {
+                tempArray[row, col + 1] = -98;
                 checkSame(ballIndex, row, col + 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row, col + 1].name))
                 {
@@ -74,6 +77,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (row - 1 >= 0 && tempArray[row - 1, col] == -99 && mScript.BallObject[row - 1, col] != null)
             {
+                tempArray[row - 1, col] = -98;
                 checkSame(ballIndex, row - 1, col);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row - 1, col].name))
                 {
@@ -83,6 +87,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             // The row limit must stay below the 20000 rows of tempArray.
             if (row + 1 < mScript.NoOfRows + mScript.NoOfMoves + 1000 && tempArray[row + 1, col] == -99 && mScript.BallObject[row + 1, col] != null)
             {
+                tempArray[row + 1, col] = -98;
                 checkSame(ballIndex, row + 1, col);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row + 1, col].name))
                 {
@@ -91,6 +96,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (col - 1 >= 0 && row - 1 >= 0 && tempArray[row - 1, col - 1] == -99 && mScript.BallObject[row - 1, col - 1] != null)
             {
+                tempArray[row - 1, col - 1] = -98;
                 checkSame(ballIndex, row - 1, col - 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row-1, col - 1].name))
                 {
@@ -100,6 +106,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (col - 1 >= 0 && row + 1 < mScript.NoOfRows + mScript.NoOfMoves + 1000 && tempArray[row + 1, col - 1] == -99 && mScript.BallObject[row + 1, col - 1] != null)
             {
+                tempArray[row + 1, col - 1] = -98;
                 checkSame(ballIndex, row + 1, col - 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row + 1, col - 1].name))
                 {
@@ -112,6 +119,7 @@ public class ColorBombPowerScript : MonoBehaviour {
         {
             if (col - 1 >= 0 && tempArray[row, col - 1] == -99 && mScript.BallObject[row, col - 1] != null)
             {
+                tempArray[row, col - 1] = -98;
                 checkSame(ballIndex, row, col - 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row, col - 1].name))
                 {
@@ -120,6 +128,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (col + 1 < mScript.RowOdd && tempArray[row, col + 1] == -99 && mScript.BallObject[row, col + 1] != null)
             {
+                tempArray[row, col + 1] = -98;
                 checkSame(ballIndex, row, col + 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row, col + 1].name))
                 {
@@ -128,6 +137,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (row - 1 >= 0 && tempArray[row - 1, col] == -99 && mScript.BallObject[row - 1, col] != null)
             {
+                tempArray[row - 1, col] = -98;
                 checkSame(ballIndex, row - 1, col);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row - 1, col].name))
                 {
@@ -136,6 +146,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (row + 1 < mScript.NoOfRows + mScript.NoOfMoves + 1000 && tempArray[row + 1, col] == -99 && mScript.BallObject[row + 1, col] != null)
             {
+                tempArray[row + 1, col] = -98;
                 checkSame(ballIndex, row + 1, col);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row + 1, col].name))
                 {
@@ -144,6 +155,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (col + 1 < mScript.RowOdd && row - 1 >= 0 && tempArray[row - 1, col + 1] == -99 && mScript.BallObject[row - 1, col + 1] != null)
             {
+                tempArray[row - 1, col + 1] = -98;
                 checkSame(ballIndex, row - 1, col + 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row - 1, col + 1].name))
                 {
@@ -152,6 +164,7 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
             if (col + 1 < mScript.RowOdd && row + 1 < mScript.NoOfRows + mScript.NoOfMoves + 1000 && tempArray[row + 1, col + 1] == -99 && mScript.BallObject[row + 1, col + 1] != null)
             {
+                tempArray[row + 1, col + 1] = -98;
                 checkSame(ballIndex, row + 1, col + 1);
                 if (ballIndex == _BallesColorValueGetScript.BallColorValue(mScript.BallObject[row + 1, col + 1].name))
                 {
@@ -160,8 +173,8 @@ public class ColorBombPowerScript : MonoBehaviour {
             }
         }
 
-        // The clearing pass runs inside each recursive call, so deeper calls can clear cells and
-        // run the level checks before outer ones return.
+        // Only the first call goes on from here, once the whole walk is marked.
+        if (!isFirstCall) return;
         if (isReadyToDestroy)
         {
             // A cleared cell gets grid -3 and a null slot, which later neighbour tests treat as
@@ -176,6 +189,10 @@ public class ColorBombPowerScript : MonoBehaviour {
                         mScript.BallObject[rows, cols] = null;
                         tempArray[rows, cols] = -99;
                         mScript.grid[rows, cols] = -3;
+                    }
+                    else if (tempArray[rows, cols] == -98)
+                    {
+                        tempArray[rows, cols] = -99;
                     }
                 }
             }

@@ -1,4 +1,5 @@
 #define DEBUG_LEVEL_WARN
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -80,6 +81,24 @@ public class HelpersTests
 		before = hop.velocity.y;
 		Game.Exec("click 100 100");
 		Assert.InRange(hop.velocity.y - before, 4.3f, 5f);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void SpinnersWalkingColourBombClearsItsColourFromTheCluster()
+	{
+		Game.Start("Ball_Spinner");
+		LevelLoader.levelNumber = 16;
+		PlayerPrefs.SetInt("_levelCountPref", 0);
+		Game.Exec("wait 2");
+		var m = GameObject.Find("MainObject").GetComponent<_MyScript1>();
+		// Level 0: greens at (6,9), (7,9), (8,10), (9,9), amid reds and yellows around the centre.
+		Assert.Equal("green(Clone)", m.BallObject[8, 10].name);
+		GameObject.Find("check").GetComponent<ColorBombPowerScript>().checkSame(3, 7, 9);
+		Game.Exec("wait 0.1");
+		Assert.DoesNotContain(m.transform.Cast<Transform>(), t => t.name == "green(Clone)");
+		Assert.Equal("yellow(Clone)", m.BallObject[8, 9].name);
+		Assert.Equal("red(Clone)", m.BallObject[6, 8].name);
 		Assert.Equal(0, Player.Exceptions);
 	}
 }
