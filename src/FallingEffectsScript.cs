@@ -4,16 +4,21 @@ public class FallingEffectsScript : MonoBehaviour {
 	public static int bowl1PowerCount,bowl2PowerCount,bowl3PowerCount,bowl4PowerCount;
 	public float gravity = 5;
 	/// <summary>
-	/// These field initializers run when the component is created, so each falling ball gets its
-	/// own random speed and angle.
+	/// Set in Awake, when the component is created (the engine allows no Random call in a field
+	/// initializer), so each falling ball gets its own random speed and angle.
 	/// </summary>
-	public int initialVelocity=Random.Range(-3,3);
-	public float initialAngle=Random.Range(-90f,90f);
+	public int initialVelocity;
+	public float initialAngle;
 	public float lowerLimit = -4;
 	private Transform _transform;
 	private Vector3 _velocity;
 	private Vector3 _gravity;
 
+
+	void Awake () {
+		initialVelocity=Random.Range(-3,3);
+		initialAngle=Random.Range(-90f,90f);
+	}
 
 	void Start () {
 		_transform=transform;
