@@ -31,6 +31,7 @@ public class LevelPageSlide : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0)){
 			// Stops any fling so the new drag starts from rest.
 			GetComponent<Rigidbody>().velocity=new Vector3(0f,0f,0f);
+			isDampReady=false;
 			initialMousePos=Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,Camera.main.nearClipPlane));
 			initialBgPos=transform.position;
 

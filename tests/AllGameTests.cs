@@ -115,6 +115,12 @@ public class AllGameTests
 		Assert.Equal(18, PageY, 2);
 		Run("down 240 400", "move 240 240", "up 240 240", "wait 1");
 		Assert.True(PageY < 15.5f, "a quick swipe flings the page on: " + PageY);
+		// A press while a fling still runs holds the page where it is.
+		Run("down 240 240", "move 240 400", "up 240 400", "wait 0.1", "down 240 240");
+		float held = PageY;
+		Run("wait 0.3");
+		Assert.Equal(held, PageY, 3);
+		Run("up 240 240");
 		Run("key escape", "wait 0.1");
 		Assert.Equal(2, Lines("Loaded scene ALL_Game"));
 		Assert.Equal(20, PageY, 3);
