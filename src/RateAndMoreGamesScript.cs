@@ -58,11 +58,11 @@ public class RateAndMoreGamesScript : MonoBehaviour {
 		}
 
 		if (Application.platform == RuntimePlatform.MetroPlayerARM || Application.platform == RuntimePlatform.MetroPlayerX64 || Application.platform == RuntimePlatform.MetroPlayerX86) {
-			Application.OpenURL(iosMoreGamesUrl);
+			Application.OpenURL(windowsMoreGAmesUrl);
 		}
 		
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
-			Application.OpenURL(windowsMoreGAmesUrl);
+			Application.OpenURL(iosMoreGamesUrl);
 		}
 	}
 }

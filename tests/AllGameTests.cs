@@ -225,6 +225,15 @@ public class AllGameTests
 		Run("wait 0.1", "click RightArrow", "wait 1", "click RateItBtn", "click MoreGamesBtn");
 		Assert.Equal(1, Lines("OpenURL: https://play.google.com/store/apps/details?id=" + Application.bundleIdentifier));
 		Assert.Equal(1, Lines("OpenURL: https://play.google.com/store/apps/developer?id="));
+		// Windows Store and iPhone builds open their own store's address.
+		var rate = Obj("RateAndMoreGames").GetComponent<RateAndMoreGamesScript>();
+		rate.windowsMoreGAmesUrl = "https://windows.example/more";
+		rate.iosMoreGamesUrl = "https://ios.example/more";
+		Application.platform = RuntimePlatform.MetroPlayerX86;
+		Run("click MoreGamesBtn");
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Run("click MoreGamesBtn");
+		Assert.Equal(new[] { "OpenURL: https://windows.example/more", "OpenURL: https://ios.example/more" }, Player.Log.Where(l => l.StartsWith("OpenURL")).Skip(2));
 		Assert.Equal(0, Player.Exceptions);
 	}
 
