@@ -77,7 +77,6 @@ public class ThunderAnimLoopScript : MonoBehaviour {
 		{
 			currentFrame=0;
 		}
-		// Property id 0 is passed here rather than a property name.
-		thunderMat.SetTexture(0,AnimationTextures[currentFrame]);
+		thunderMat.SetTexture("_MainTex",AnimationTextures[currentFrame]);
 	}
 }

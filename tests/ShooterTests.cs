@@ -427,7 +427,10 @@ public class ShooterTests
 		powers.GetComponent<RowDestroyerPowerScript>().checkSame(2, 0, 4);
 		ColAnimationScript.animObjInst();
 		Assert.Equal(new[] { "BallCut(Clone)", "BlastParticle(Clone)", "CollisionAnim(Clone)", "ThunderRow(Clone)" }, Player.Objects().Select(g => g.name).Where(n => n is "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)" or "CollisionAnim(Clone)").Distinct().OrderBy(n => n));
-		Game.Exec("wait 3");
+		// The lightning steps through its textures.
+		Game.Exec("wait 0.15");
+		Assert.Equal("thunder_2", GameObject.Find("ThunderRow(Clone)").GetComponent<Renderer>().material.mainTexture.name);
+		Game.Exec("wait 2.85");
 		Assert.DoesNotContain(Player.Objects(), g => g.name is "GlowTrail(Clone)" or "StarParticle(Clone)" or "PointText(Clone)" or "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)" or "CollisionAnim(Clone)");
 		Assert.Same(GameObject.Find("ProgressBar").GetComponent<UISlider>(), GameObject.Find("ProgressBar").GetComponent<progressbarScript>().uSlider);
 		Assert.Equal(0, Player.Exceptions);

@@ -34,8 +34,9 @@ namespace UnityEngine
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public Color GetColor(string prop) => colors.TryGetValue(prop, out var c) ? c : Color.white;
 		public void SetColor(string prop, Color c) => colors[prop] = c;
-		public void SetTexture(int id, Texture t) => mainTexture = t;
-		public void SetTexture(string prop, Texture t) => mainTexture = t;
+		// The stand-in hands out no property ids (Shader.PropertyToID), so an id names none of its textures.
+		public void SetTexture(int id, Texture t) { }
+		public void SetTexture(string prop, Texture t) { if (prop == "_MainTex") mainTexture = t; }
 	}
 
 	public class Renderer : Component
