@@ -78,7 +78,7 @@ public class testScript : MonoBehaviour {
 						
 				}
 				else {								
-					lineRenderer.SetVertexCount(3);
+					lineRenderer.SetVertexCount(n);
 					lineRenderer.SetPosition(i,hit.point);
 					Vector3 direction=Vector3.Reflect((hit.point-startPoint).normalized,hit.normal);
 					// Lifts the bounce upward by 0.7 in y without renormalising.

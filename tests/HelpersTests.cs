@@ -101,4 +101,24 @@ public class HelpersTests
 		Assert.Equal("red(Clone)", m.BallObject[6, 8].name);
 		Assert.Equal(0, Player.Exceptions);
 	}
+
+	[Fact]
+	public void ShootersLaserDrawsAPointForEachBounce()
+	{
+		Game.Start("Ball_Shooter");
+		Game.Exec("wait 4");
+		var capsule = GameObject.Find("Capsule");
+		var laser = capsule.AddComponent<testScript>();
+		Game.Exec("wait 0.1");
+		// Aimed at the left wall, out of the near-vertical band: three bounces make four points.
+		capsule.GetComponent<launcherScript>().angle = 124;
+		capsule.transform.eulerAngles = new Vector3(0, 0, 34);
+		laser.drawLaser(capsule.transform.position, 4);
+		var points = capsule.GetComponent<LineRenderer>().positions;
+		Assert.Equal(4, points.Length);
+		// Off the left wall's face, up to the balls, and down to the right wall's face.
+		Assert.Equal(-4, points[1].x, 3);
+		Assert.Equal(4, points[3].x, 3);
+		Assert.Equal(0, Player.Exceptions);
+	}
 }
