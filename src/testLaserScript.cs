@@ -34,13 +34,15 @@ public class testLaserScript: MonoBehaviour {
 		if(Physics.Raycast(transform.position, rayDirection,out hit, Mathf.Infinity))
 		{
 			lineRenderer.enabled=true;
+			lineRenderer.SetVertexCount(2);
 			lineRenderer.SetPosition(0, transform.position);
 			lineRenderer.SetPosition(1, hit.point);
 			// Reflects only off an object named "Cube 1".
 			if(hit.collider.gameObject.name=="Cube 1")
 			{
 				Vector3 reflectVector=Vector3.Reflect(hit.point-transform.position, hit.normal);
-				lineRenderer.SetPosition(2,reflectVector);
+				lineRenderer.SetVertexCount(3);
+				lineRenderer.SetPosition(2,hit.point+reflectVector);
 			}
 
 		}

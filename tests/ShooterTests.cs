@@ -72,6 +72,14 @@ public class ShooterTests
 		Assert.Equal(1, GameObject.Find("Girl").GetComponent<Animator>().GetInteger("RightTurn"));
 		Assert.True(GameObject.Find("Pathway").GetComponent<SpriteRenderer>().enabled);
 		Assert.NotEqual(Vector3.zero, GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions[1]);
+		Assert.Equal(2, GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions.Length);
+		// Aimed at the right wall ("Cube 1"), the guide bounces back from the point it hit.
+		Game.Exec("move 400 400");
+		var guide = GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions;
+		Assert.Equal(3, guide.Length);
+		Assert.Equal(4, guide[1].x, 3);
+		Assert.Equal(new Vector3(guide[0].x, 2 * guide[1].y - guide[0].y, 0), guide[2]);
+		Game.Exec("move 140 600");
 		Game.Exec("up 140 600");
 		Game.Exec("wait 0.3");
 		Assert.Equal(1, launcherScript.throwBallCounter);
