@@ -39,12 +39,12 @@ public class BasketBall_Script : MonoBehaviour
 	}
 	public void BasketsBallsMthd()
 	{
-		// Random.Range with ints excludes the upper bound, so the last sprite in the list is never
-		// picked; the list needs at least one entry.
-		child0.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count - 1)];
-		child1.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count - 1)];
-		child2.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count - 1)];
-		child3.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count - 1)];
-		child4.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count - 1)];
+		// Random.Range with ints excludes the upper bound, so any sprite in the list can be picked;
+		// the list needs at least one entry.
+		child0.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count)];
+		child1.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count)];
+		child2.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count)];
+		child3.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count)];
+		child4.GetComponent<SpriteRenderer> ().sprite = ballsSpriteList [Random.Range (0, ballsSpriteList.Count)];
 	}
 }

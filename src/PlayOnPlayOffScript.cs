@@ -72,6 +72,8 @@ public class PlayOnPlayOffScript : MonoBehaviour {
 					adjBlst.GetComponent<Collider>().enabled=false;
 				}
 			}
+			// A back press while the dialog cannot open is dropped, not kept for later.
+			isBackPressed=false;
 		}
 		// The back button is turned off every frame once the level ends, so pausing is impossible
 		// after a win or loss.

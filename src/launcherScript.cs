@@ -108,7 +108,10 @@ public class launcherScript : MonoBehaviour {
 			pathWaySpriteRndr.enabled=true;
 			pathWay.transform.rotation=Quaternion.Euler(new Vector3(0,0,angle-90));
 
-			pathWaySpriteRndr.color=BallesColorValueGetScript.BallColor(throwClone.name);
+			// No ball waits in the launcher until WaitForNextBall spawns the first, 0.7 s in.
+			if(throwClone){
+				pathWaySpriteRndr.color=BallesColorValueGetScript.BallColor(throwClone.name);
+			}
 			}
 			// At least 1.5 s must pass between throws; each throw restarts the timer.
 			if(Time.time>minTimeToHit + 1.5f)
