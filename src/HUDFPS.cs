@@ -16,8 +16,8 @@ public class HUDFPS : MonoBehaviour
 	{
 		timeleft-=Time.deltaTime;
 		// Adds the instant frame rate scaled by timeScale. The average over the frames in the
-		// interval is what gets shown.
-		accum+=Time.timeScale/Time.deltaTime;
+		// interval is what gets shown; a frame with no time passed (timeScale 0) adds 0.
+		accum+=Time.deltaTime>0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		if(timeleft<=0.0)
 		{
