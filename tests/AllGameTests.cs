@@ -115,6 +115,12 @@ public class AllGameTests
 		Assert.Equal(18, PageY, 2);
 		Run("down 240 400", "move 240 240", "up 240 240", "wait 1");
 		Assert.True(PageY < 15.5f, "a quick swipe flings the page on: " + PageY);
+		// A press while a fling still runs holds the page where it is.
+		Run("down 240 240", "move 240 400", "up 240 400", "wait 0.1", "down 240 240");
+		float held = PageY;
+		Run("wait 0.3");
+		Assert.Equal(held, PageY, 3);
+		Run("up 240 240");
 		Run("key escape", "wait 0.1");
 		Assert.Equal(2, Lines("Loaded scene ALL_Game"));
 		Assert.Equal(20, PageY, 3);
@@ -219,6 +225,15 @@ public class AllGameTests
 		Run("wait 0.1", "click RightArrow", "wait 1", "click RateItBtn", "click MoreGamesBtn");
 		Assert.Equal(1, Lines("OpenURL: https://play.google.com/store/apps/details?id=" + Application.bundleIdentifier));
 		Assert.Equal(1, Lines("OpenURL: https://play.google.com/store/apps/developer?id="));
+		// Windows Store and iPhone builds open their own store's address.
+		var rate = Obj("RateAndMoreGames").GetComponent<RateAndMoreGamesScript>();
+		rate.windowsMoreGAmesUrl = "https://windows.example/more";
+		rate.iosMoreGamesUrl = "https://ios.example/more";
+		Application.platform = RuntimePlatform.MetroPlayerX86;
+		Run("click MoreGamesBtn");
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Run("click MoreGamesBtn");
+		Assert.Equal(new[] { "OpenURL: https://windows.example/more", "OpenURL: https://ios.example/more" }, Player.Log.Where(l => l.StartsWith("OpenURL")).Skip(2));
 		Assert.Equal(0, Player.Exceptions);
 	}
 

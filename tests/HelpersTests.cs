@@ -1,4 +1,5 @@
 #define DEBUG_LEVEL_WARN
+using System.Linq;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -10,12 +11,13 @@ public class HelpersTests
 	{
 		Game.Start("ALL_Game");
 		int n = Player.Log.Count;
-		D.log("level {0}", 3);
+		// DEBUG_LEVEL_LOG is not defined here: the call compiles out.
+		D.log("gone");
 		_D.warn("moves {0}", 2);
-		__D.log(7);
-		// DEBUG_LEVEL_ERROR is not defined here: the call compiles out.
-		D.error("gone");
-		Assert.Equal(new[] { "level 3", "Warning: moves 2", "7" }, Player.Log.GetRange(n, 3));
+		__D.warn(7);
+		// The warning level keeps errors too.
+		D.error("level {0}", 3);
+		Assert.Equal(new[] { "Warning: moves 2", "Warning: 7", "Error: level 3" }, Player.Log.GetRange(n, 3));
 		Assert.DoesNotContain(Player.Log, l => l.Contains("gone"));
 	}
 
@@ -80,6 +82,44 @@ public class HelpersTests
 		before = hop.velocity.y;
 		Game.Exec("click 100 100");
 		Assert.InRange(hop.velocity.y - before, 4.3f, 5f);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void SpinnersWalkingColourBombClearsItsColourFromTheCluster()
+	{
+		Game.Start("Ball_Spinner");
+		LevelLoader.levelNumber = 16;
+		PlayerPrefs.SetInt("_levelCountPref", 0);
+		Game.Exec("wait 2");
+		var m = GameObject.Find("MainObject").GetComponent<_MyScript1>();
+		// Level 0: greens at (6,9), (7,9), (8,10), (9,9), amid reds and yellows around the centre.
+		Assert.Equal("green(Clone)", m.BallObject[8, 10].name);
+		GameObject.Find("check").GetComponent<ColorBombPowerScript>().checkSame(3, 7, 9);
+		Game.Exec("wait 0.1");
+		Assert.DoesNotContain(m.transform.Cast<Transform>(), t => t.name == "green(Clone)");
+		Assert.Equal("yellow(Clone)", m.BallObject[8, 9].name);
+		Assert.Equal("red(Clone)", m.BallObject[6, 8].name);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ShootersLaserDrawsAPointForEachBounce()
+	{
+		Game.Start("Ball_Shooter");
+		Game.Exec("wait 4");
+		var capsule = GameObject.Find("Capsule");
+		var laser = capsule.AddComponent<testScript>();
+		Game.Exec("wait 0.1");
+		// Aimed at the left wall, out of the near-vertical band: three bounces make four points.
+		capsule.GetComponent<launcherScript>().angle = 124;
+		capsule.transform.eulerAngles = new Vector3(0, 0, 34);
+		laser.drawLaser(capsule.transform.position, 4);
+		var points = capsule.GetComponent<LineRenderer>().positions;
+		Assert.Equal(4, points.Length);
+		// Off the left wall's face, up to the balls, and down to the right wall's face.
+		Assert.Equal(-4, points[1].x, 3);
+		Assert.Equal(4, points[3].x, 3);
 		Assert.Equal(0, Player.Exceptions);
 	}
 }

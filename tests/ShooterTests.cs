@@ -72,6 +72,14 @@ public class ShooterTests
 		Assert.Equal(1, GameObject.Find("Girl").GetComponent<Animator>().GetInteger("RightTurn"));
 		Assert.True(GameObject.Find("Pathway").GetComponent<SpriteRenderer>().enabled);
 		Assert.NotEqual(Vector3.zero, GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions[1]);
+		Assert.Equal(2, GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions.Length);
+		// Aimed at the right wall ("Cube 1"), the guide bounces back from the point it hit.
+		Game.Exec("move 400 400");
+		var guide = GameObject.Find("AimGuide").GetComponent<LineRenderer>().positions;
+		Assert.Equal(3, guide.Length);
+		Assert.Equal(4, guide[1].x, 3);
+		Assert.Equal(new Vector3(guide[0].x, 2 * guide[1].y - guide[0].y, 0), guide[2]);
+		Game.Exec("move 140 600");
 		Game.Exec("up 140 600");
 		Game.Exec("wait 0.3");
 		Assert.Equal(1, launcherScript.throwBallCounter);
@@ -324,6 +332,8 @@ public class ShooterTests
 		chk.checkSame(4, 2, 3);
 		// Even row 2 reaches up to (1,2) and (1,3), odd row 1 to (0,3) and (0,4): the six yellows, no purple.
 		Assert.Equal(6, chk.count);
+		// The group pops once, after the whole fill.
+		Assert.Single(Player.Log, l => l == "Sound: BubbleBurst on check");
 		Assert.Null(m.BallObject[1, 2]);
 		Assert.Equal("purple(Clone)", m.BallObject[1, 4].name);
 		Assert.Equal(0, Player.Exceptions);
@@ -425,7 +435,10 @@ public class ShooterTests
 		powers.GetComponent<RowDestroyerPowerScript>().checkSame(2, 0, 4);
 		ColAnimationScript.animObjInst();
 		Assert.Equal(new[] { "BallCut(Clone)", "BlastParticle(Clone)", "CollisionAnim(Clone)", "ThunderRow(Clone)" }, Player.Objects().Select(g => g.name).Where(n => n is "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)" or "CollisionAnim(Clone)").Distinct().OrderBy(n => n));
-		Game.Exec("wait 3");
+		// The lightning steps through its textures.
+		Game.Exec("wait 0.15");
+		Assert.Equal("thunder_2", GameObject.Find("ThunderRow(Clone)").GetComponent<Renderer>().material.mainTexture.name);
+		Game.Exec("wait 2.85");
 		Assert.DoesNotContain(Player.Objects(), g => g.name is "GlowTrail(Clone)" or "StarParticle(Clone)" or "PointText(Clone)" or "ThunderRow(Clone)" or "BallCut(Clone)" or "BlastParticle(Clone)" or "CollisionAnim(Clone)");
 		Assert.Same(GameObject.Find("ProgressBar").GetComponent<UISlider>(), GameObject.Find("ProgressBar").GetComponent<progressbarScript>().uSlider);
 		Assert.Equal(0, Player.Exceptions);
