@@ -13,6 +13,8 @@ public class D {
 	/// <param name="format">The Debug.Log format.</param>
 	/// <param name="paramList">Debug.Log parameters.</param>
 	[Conditional("DEBUG_LEVEL_LOG")]
+	[Conditional("DEBUG_LEVEL_ERROR")]
+	[Conditional("DEBUG_LEVEL_WARN")]
 	public static void log(object format, params object[] paramList)
 	{	if (format is string) {
 			UnityEngine.Debug.Log( string.Format(format as string, paramList) );
@@ -28,6 +30,7 @@ public class D {
 	/// <param name="format">The Debug.LogWarning format.</param>
 	/// <param name="paramList">Debug.LogWarning parameters.</param>
 	[Conditional("DEBUG_LEVEL_LOG")]
+	[Conditional("DEBUG_LEVEL_ERROR")]
 	[Conditional("DEBUG_LEVEL_WARN")]
 	public static void warn(object format, params object[] paramList)
 	{	if (format is string) {
@@ -46,7 +49,6 @@ public class D {
 	/// <param name="format">The Debug.Log format.</param>
 	/// <param name="paramList">Debug.Log parameters.</param>
 	[Conditional("DEBUG_LEVEL_LOG")]
-	[Conditional("DEBUG_LEVEL_WARN")]
 	[Conditional("DEBUG_LEVEL_ERROR")]
 	public static void error(object format, params object[] paramList)
 	{	if (format is string) {

@@ -11,13 +11,12 @@ public class HelpersTests
 	{
 		Game.Start("ALL_Game");
 		int n = Player.Log.Count;
-		// DEBUG_LEVEL_LOG is not defined here: the call compiles out.
-		D.log("gone");
+		D.log("level {0}", 3);
 		_D.warn("moves {0}", 2);
-		__D.warn(7);
-		// The warning level keeps errors too.
-		D.error("level {0}", 3);
-		Assert.Equal(new[] { "Warning: moves 2", "Warning: 7", "Error: level 3" }, Player.Log.GetRange(n, 3));
+		__D.log(7);
+		// DEBUG_LEVEL_ERROR is not defined here: the call compiles out.
+		D.error("gone");
+		Assert.Equal(new[] { "level 3", "Warning: moves 2", "7" }, Player.Log.GetRange(n, 3));
 		Assert.DoesNotContain(Player.Log, l => l.Contains("gone"));
 	}
 
