@@ -43,6 +43,9 @@ public class _RowDestroyerPowerScript : MonoBehaviour {
 	public void checkSame(int ballIndex,int row, int col){
 		GameObject effectPart = Instantiate (effectPartObj, new Vector3 (0, mScript.BallObject[row,col].transform.position.y, -3), Quaternion.Euler(new Vector3(-90,0,0)))as GameObject;
 		effectPart.transform.parent = mainObj.transform;
+		// A recursive call finds its cell marked already; only the first call, once the whole run
+		// is marked, goes on past the flood to destroy it and run the level checks.
+		bool isFirstCall = tempArray[row,col] == -99;
 		isMainBall = true;
 		if (isMainBall) {
 			tempArray[row,col] = ballIndex;
@@ -79,6 +82,9 @@ public class _RowDestroyerPowerScript : MonoBehaviour {
 				}
 
 
+		if (!isFirstCall) {
+			return;
+		}
 		// Both branches clear the marks back to -99 so the next call starts from a clean array;
 		// only this branch also destroys the balls and sets their grid slots to -3.
 		if (isReadyToDestroy) {

@@ -206,6 +206,20 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void ARowClearThroughTheCentreWinsOnce()
+	{
+		Play(0, 1);
+		Throw("240 600");
+		Game.Exec("click RowClearPowBtn");
+		Throw("100 560");
+		// The ball joins the centre's row: the row goes, the centre with it, and the rest falls.
+		Assert.Equal(8, _LaunchedBallScript.rowY);
+		Assert.True(LevelCompletedDailogBoxScript.isCompletedDailogOn);
+		Assert.Equal(1, Player.Log.Count(l => l == "Sound: level_completed on LevelCompletedDailogBox"));
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void ScoreMovesProgressAndStarsOnAWin()
 	{
 		Play(0, 5);
