@@ -19,9 +19,8 @@ public class _AdjecentBallDestroyPowerScript : MonoBehaviour
 		mScript = GameObject.Find ("MainObject").GetComponent<_MyScript1> ();
 		unCheckScript = GameObject.Find ("check").GetComponent<_UnLinkedBallCheckingScript> ();
 		for (int i=0; i<20000; i++) {
-			// Only the first RowEven columns are set to -99 here, while the marking and scan loops
-			// below are bounded by RowOdd.
-			for(int j=0;j<mScript.RowEven;j++)
+			// Every column the marking and scan loops below reach, RowOdd of them, starts at -99.
+			for(int j=0;j<mScript.RowOdd;j++)
 			{
 				tempArray[i,j]=-99;
 			}

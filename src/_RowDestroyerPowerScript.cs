@@ -20,10 +20,10 @@ public class _RowDestroyerPowerScript : MonoBehaviour {
 		mainObj = GameObject.Find ("MainObject");
 		mScript = mainObj.GetComponent<_MyScript1> ();
 		unCheckScript = GameObject.Find("check").GetComponent<_UnLinkedBallCheckingScript>();
-		// Every slot starts at -99, the "unvisited" mark that checkSame tests for; only the first
-		// RowEven columns of each row are set here.
+		// Every slot starts at -99, the "unvisited" mark that checkSame tests for, in all the RowOdd
+		// columns that it and the destroy loop reach.
 		for (int a =0; a < 20000 ; a++) {
-			for (int b = 0; b < mScript.RowEven ; b++) {
+			for (int b = 0; b < mScript.RowOdd ; b++) {
 				tempArray[a,b] = -99;
 			}
 		}

@@ -206,6 +206,23 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void ARedBallWithTheBlastPowerTakesItsNeighboursAlong()
+	{
+		var m = Play(0, 3);
+		Throw("148 460");
+		Assert.Equal("red(Clone)", _launcherScript._throwClone.name);
+		int before = m.BallObject.Cast<GameObject>().Count(b => b);
+		Game.Exec("click AdjecentBlastPowBtn");
+		Throw("240 600");
+		Assert.Contains("B3", Player.Log);
+		// Red is colour 0: the blast's marks, the last column too, must start unvisited.
+		Assert.Null(m.BallObject[_LaunchedBallScript.rowY, _LaunchedBallScript.colX]);
+		Assert.True(m.BallObject.Cast<GameObject>().Count(b => b) < before);
+		Assert.True(_launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void ARowClearThroughTheCentreWinsOnce()
 	{
 		Play(0, 1);
