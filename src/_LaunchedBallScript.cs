@@ -201,9 +201,9 @@ public class _LaunchedBallScript : MonoBehaviour
                         }
 
 					Debug.Log("ASSet UHGH---== "+mScript.grid[lBally,lBallx]+"lBally== "+lBally+"lBallx== "+lBallx);
-                    // Only empty cells (zero or negative, e.g. the -3 filler) accept the ball; an
-                    // occupied cell leaves it unplaced.
-                    if (mScript.grid [lBally, lBallx] <= 0) {
+                    // Only empty cells (negative, e.g. the -3 filler) accept the ball; 0 is a red
+                    // ball's cell.
+                    if (mScript.grid [lBally, lBallx] < 0) {
                         mScript.BallObject [lBally, lBallx] = gameObject;
                         // Snap position is the inverse of the index math above, so the ball lands
                         // exactly on its cell centre.
@@ -290,6 +290,16 @@ public class _LaunchedBallScript : MonoBehaviour
                         }
                         // The placed ball is set to layer 8 after handling.
                         gameObject.layer = 8;
+                    }
+                    else
+                    {
+                        // An occupied cell takes no second ball: this one is dropped, and the
+                        // launcher fires again.
+                        Destroy(gameObject);
+                        if (gameObject.layer != 10 && isLevelCompOrFailed)
+                        {
+                            _launcherScript.isMouseUpEnabled = true;
+                        }
                     }
                   
                 }

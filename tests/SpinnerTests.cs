@@ -168,6 +168,19 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void SideBallsMeetingOnOneCellLeaveNoLooseBallInTheCluster()
+	{
+		var m = Play(5, 3);
+		foreach (var at in new[] { "118 424", "368 563", "354 339", "257 482", "299 597", "378 534", "185 358" }) Throw(at);
+		// Two balls of the volley rounded to the same cell: the second may not sit there too.
+		Assert.True(SideBallScript.isBallThrown);
+		foreach (Transform t in m.transform)
+			Assert.True(t.GetComponent<Rigidbody>() != null || m.BallObject.Cast<GameObject>().Contains(t.gameObject), t.name + " at " + t.localPosition + " is in no cell");
+		Assert.True(_launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void ClusterTouchingASideLimitFailsTheLevel()
 	{
 		var m = Play(0, 1);
