@@ -27,6 +27,7 @@ public class _SlideScript : MonoBehaviour {
 		if (isSlideUp) {
 						_launcherScript.isMouseUpEnabled = false;
 						gameObject.transform.localScale = Vector3.zero;
+						speed = 0;
 						isSlideUp = false;
 						isLerp = true;
 						isCompletedLerp = true;
@@ -40,7 +41,7 @@ public class _SlideScript : MonoBehaviour {
 						speed = speed + fraction;
 						if (speed >= 1) {
 								isSpeedCalculated = false;
-								speed = 0;
+								speed = 1;
 						}
 				}
 				

@@ -49,6 +49,18 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void TheClusterGrowsToFullSizeAtTheSlidesOwnFraction()
+	{
+		Game.Start("Ball_Spinner", 1);
+		// The script's default: speed 0.5, then 1, where the growth must end at full size.
+		GameObject.Find("MainObject").GetComponent<_SlideScript>().fraction = 0.5f;
+		Game.Exec("wait 2");
+		Assert.Equal(Vector3.one, GameObject.Find("MainObject").transform.localScale);
+		Assert.True(_launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void AimThrowSwapAndNextBallAlongTheSwitchPath()
 	{
 		Play(0, 5);
