@@ -9,11 +9,14 @@ public class _Spinner : MonoBehaviour {
 	public float value;
 
 	public float speed = 0.01f;
+
+	private float startAngle;
 	
 	// Use this for initialization
 	void Start () {
 
 		isSpinCompleted = true;
+		startAngle = transform.rotation.eulerAngles.z;
 		
 	}
 	
@@ -49,13 +52,13 @@ public class _Spinner : MonoBehaviour {
 
 
 	/// <summary>
-	/// Target is 90 minus the collision angle plus the current z, recomputed every frame, so the
-	/// target moves with the rotation.
+	/// Target is 90 minus the collision angle plus the z at Start, so it holds still while the
+	/// rotation eases toward it.
 	/// </summary>
 	public void spinningMethod(float angle){
 
 
-		desiredAngle = 90f - angle + transform.rotation.eulerAngles.z;
+		desiredAngle = 90f - angle + startAngle;
 
 		Debug.Log (desiredAngle);
 		

@@ -117,6 +117,19 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void TheCentreBallTurnsTowardATargetThatHoldsStill()
+	{
+		var m = Play(0, 1);
+		var spinner = m.BallObject[8, 8].GetComponent<_Spinner>();
+		Throw("330 460");
+		float target = spinner.desiredAngle;
+		Assert.Equal(90 - _launcherScript.angleOnCollision, target, 3);
+		Game.Exec("wait 1");
+		Assert.Equal(target, spinner.desiredAngle);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void ThreeOfAColourPopAndTheUnhungBallsFallIntoTheBowls()
 	{
 		var m = Play(0, 5);
