@@ -172,7 +172,7 @@ public class _CheckingScript : MonoBehaviour {
 		{
 			// A successful match restarts the miss counter that Update checks.
 			sideBallCount = 1;
-			for(int a = 0 ; a < (mScript.NoOfRows+mScript.NoOfMoves) ; a ++)
+			for(int a = 0 ; a < (mScript.NoOfRows+mScript.NoOfMoves)+1000 ; a ++)
 			{
 				for(int b = 0 ; b < mScript.RowOdd ; b++)
 				{
@@ -222,7 +222,7 @@ public class _CheckingScript : MonoBehaviour {
 			sideBallCount ++;
 
 			// Balls are not the part of same colored balls.
-			for(int a = 0 ; a < (mScript.NoOfRows+mScript.NoOfMoves) ; a ++)
+			for(int a = 0 ; a < (mScript.NoOfRows+mScript.NoOfMoves)+1000 ; a ++)
 			{
 				for(int b = 0 ; b < mScript.RowOdd ; b++)
 				{
