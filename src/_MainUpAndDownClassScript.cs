@@ -28,7 +28,8 @@ public class _MainUpAndDownClassScript : MonoBehaviour {
 	{
 
 		transform.rotation = Quaternion.Slerp (transform.rotation, followObject.transform.rotation, Mathf.SmoothStep (0f, 1f, speed));
-		float diffRot = followObject.transform.rotation.eulerAngles.z - transform.rotation.eulerAngles.z;
+		// The shorter way round, so angles either side of 0/360 differ by little.
+		float diffRot = Mathf.DeltaAngle (transform.rotation.eulerAngles.z, followObject.transform.rotation.eulerAngles.z);
 		// Snap when within 0.1 degree on either side and report the spin done; an exact zero
 		// difference never sets the flag.
 		if (diffRot > 0.0f && diffRot < 0.1f) {
