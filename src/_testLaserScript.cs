@@ -30,12 +30,14 @@ public class _testLaserScript : MonoBehaviour
 		Vector3 dir = transform.TransformDirection (Vector3.up);
 		if (Physics.Raycast (transform.position, dir, out hit, Mathf.Infinity)) {
 			lineRenderer.enabled = true;
+			lineRenderer.SetVertexCount (2);
 			lineRenderer.SetPosition (0, transform.position);
 			lineRenderer.SetPosition (1, hit.point);
-			// Only a hit on "Cube 1" writes a third point.
+			// Only a hit on "Cube 1" writes a third point, the bounce from the hit point.
 			if (hit.collider.gameObject.name == "Cube 1") {
 				Vector3 pos = Vector3.Reflect (hit.point - transform.position, hit.normal);
-				lineRenderer.SetPosition (2, pos);
+				lineRenderer.SetVertexCount (3);
+				lineRenderer.SetPosition (2, hit.point + pos);
 			}
 			
 		}
