@@ -91,8 +91,7 @@ public class _PowersBtnScript : MonoBehaviour
                         GameObject tempObj = (GameObject)Instantiate(RowHelixAnimObj, _launcherScript._throwClone.transform.position, Quaternion.identity);
                         tempObj.transform.parent = _launcherScript._throwClone.transform;
 					_FallBallColectScript._bowl4ColBalls = 0;
-					// Resets tempCounter1 together with _bowl4ColBalls.
-					_FallBallColectScript.tempCounter1 = 0;
+					_FallBallColectScript.tempCounter4 = 0;
                         GetComponent<Animator>().SetTrigger("EndTrigger");
 					resetColOfObject(bowlsObject[3]);
 
