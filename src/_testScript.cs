@@ -40,7 +40,7 @@ public class _testScript : MonoBehaviour
 					lineRenderer.SetVertexCount (2);
 					lineRenderer.SetPosition (1, hit.point);
 				} else {
-					lineRenderer.SetVertexCount (3);
+					lineRenderer.SetVertexCount (i + 1);
 					lineRenderer.SetPosition (i, hit.point);
 					Vector3 v = Vector3.Reflect ((hit.point - startPoint).normalized,
 			             hit.normal);
