@@ -17,8 +17,8 @@ public class _HUDFPS : MonoBehaviour {
 	{
 		timeleft -= Time.deltaTime;
 		// Adds each frame's rate scaled by timeScale. Thirty frames of 0.0167 s average about 60
-		// FPS. When timeScale is 0, it reads 0.
-		accum += Time.timeScale/Time.deltaTime;
+		// FPS. When timeScale is 0, the frame time is 0 too, and the frame adds 0.
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		
 		// Interval ended - update GUI text and start new interval
