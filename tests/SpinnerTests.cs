@@ -49,6 +49,18 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void TheClusterGrowsToFullSizeAtTheSlidesOwnFraction()
+	{
+		Game.Start("Ball_Spinner", 1);
+		// The script's default: speed 0.5, then 1, where the growth must end at full size.
+		GameObject.Find("MainObject").GetComponent<_SlideScript>().fraction = 0.5f;
+		Game.Exec("wait 2");
+		Assert.Equal(Vector3.one, GameObject.Find("MainObject").transform.localScale);
+		Assert.True(_launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void AimThrowSwapAndNextBallAlongTheSwitchPath()
 	{
 		Play(0, 5);
@@ -101,6 +113,19 @@ public class SpinnerTests
 		Assert.Equal(new Vector3(-2, -2, 0), ball.transform.localPosition);
 		Assert.Equal(3, m.grid[10, 6]);
 		Assert.Equal(7, _ScoreScript._remainsMoves);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void TheCentreBallTurnsTowardATargetThatHoldsStill()
+	{
+		var m = Play(0, 1);
+		var spinner = m.BallObject[8, 8].GetComponent<_Spinner>();
+		Throw("330 460");
+		float target = spinner.desiredAngle;
+		Assert.Equal(90 - _launcherScript.angleOnCollision, target, 3);
+		Game.Exec("wait 1");
+		Assert.Equal(target, spinner.desiredAngle);
 		Assert.Equal(0, Player.Exceptions);
 	}
 
@@ -168,6 +193,19 @@ public class SpinnerTests
 	}
 
 	[Fact]
+	public void SideBallsMeetingOnOneCellLeaveNoLooseBallInTheCluster()
+	{
+		var m = Play(5, 3);
+		foreach (var at in new[] { "118 424", "368 563", "354 339", "257 482", "299 597", "378 534", "185 358" }) Throw(at);
+		// Two balls of the volley rounded to the same cell: the second may not sit there too.
+		Assert.True(SideBallScript.isBallThrown);
+		foreach (Transform t in m.transform)
+			Assert.True(t.GetComponent<Rigidbody>() != null || m.BallObject.Cast<GameObject>().Contains(t.gameObject), t.name + " at " + t.localPosition + " is in no cell");
+		Assert.True(_launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
 	public void ClusterTouchingASideLimitFailsTheLevel()
 	{
 		var m = Play(0, 1);
@@ -202,6 +240,37 @@ public class SpinnerTests
 		Throw("220 600");
 		Assert.Contains("B4", Player.Log);
 		Assert.DoesNotContain(m.BallObject.Cast<GameObject>(), b => b && b.name == bomb);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ARedBallWithTheBlastPowerTakesItsNeighboursAlong()
+	{
+		var m = Play(0, 3);
+		Throw("148 460");
+		Assert.Equal("red(Clone)", _launcherScript._throwClone.name);
+		int before = m.BallObject.Cast<GameObject>().Count(b => b);
+		Game.Exec("click AdjecentBlastPowBtn");
+		Throw("240 600");
+		Assert.Contains("B3", Player.Log);
+		// Red is colour 0: the blast's marks, the last column too, must start unvisited.
+		Assert.Null(m.BallObject[_LaunchedBallScript.rowY, _LaunchedBallScript.colX]);
+		Assert.True(m.BallObject.Cast<GameObject>().Count(b => b) < before);
+		Assert.True(_launcherScript.isMouseUpEnabled);
+		Assert.Equal(0, Player.Exceptions);
+	}
+
+	[Fact]
+	public void ARowClearThroughTheCentreWinsOnce()
+	{
+		Play(0, 1);
+		Throw("240 600");
+		Game.Exec("click RowClearPowBtn");
+		Throw("100 560");
+		// The ball joins the centre's row: the row goes, the centre with it, and the rest falls.
+		Assert.Equal(8, _LaunchedBallScript.rowY);
+		Assert.True(LevelCompletedDailogBoxScript.isCompletedDailogOn);
+		Assert.Equal(1, Player.Log.Count(l => l == "Sound: level_completed on LevelCompletedDailogBox"));
 		Assert.Equal(0, Player.Exceptions);
 	}
 
