@@ -30,7 +30,7 @@ public class _D
 		}
 	}
 
-	[Conditional("DEBUG_LEVEL_LOG"), Conditional("DEBUG_LEVEL_WARN"), Conditional("DEBUG_LEVEL_ERROR")]
+	[Conditional("DEBUG_LEVEL_LOG"), Conditional("DEBUG_LEVEL_ERROR")]
 	public static void error (object format, params object[] paramList)
 	{
 		if (format is string) {

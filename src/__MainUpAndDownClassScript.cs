@@ -21,7 +21,7 @@ public class __MainUpAndDownClassScript : MonoBehaviour {
 		transform.rotation = Quaternion.Slerp (transform.rotation, followObject.transform.rotation, Mathf.SmoothStep(0.0f, 1.0f, speed));
 
 		// Only z is compared, brought into -180..180 degrees, so tilts across 0 snap as well.
-		var mainDifferenceY = Mathf.Repeat(followObject.transform.rotation.eulerAngles.z-transform.rotation.eulerAngles.z+180,360)-180;
+		var mainDifferenceY = Mathf.DeltaAngle(transform.rotation.eulerAngles.z,followObject.transform.rotation.eulerAngles.z);
 
 		if (mainDifferenceY > 0) 
 		{
