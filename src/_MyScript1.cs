@@ -21,8 +21,8 @@ public class _MyScript1 : MonoBehaviour
 	public string[] LevelLines;
 	int startX;
 	int startY;
-	int iI;
-	int jJ;
+	int row;
+	int column;
 	public static int intI;
 	[HideInInspector]
 	public string tempBall;
@@ -94,20 +94,20 @@ public class _MyScript1 : MonoBehaviour
 					if (grid [i, j] >= 0) {
 						avlblBallRowCount = i;
 						if (i % 2 == 0) {
-						BallObject [i, j] = (GameObject)Instantiate (Colorballs [grid [i, j]], new Vector3 (transform.position.x + startX + 1 * jJ, transform.position.y + startY - 1 * iI, 0.0f), Quaternion.identity);
+						BallObject [i, j] = (GameObject)Instantiate (Colorballs [grid [i, j]], new Vector3 (transform.position.x + startX + 1 * column, transform.position.y + startY - 1 * row, 0.0f), Quaternion.identity);
 							BallObject [i, j].transform.parent = transform;
 							powerMangerObj.GetComponent<_PowerUpsManager>().totalTypeOfBalls(BallObject[i,j]);
 						} else {
-						BallObject [i, j] = (GameObject)Instantiate (Colorballs [grid [i, j]], new Vector3 (transform.position.x + startX + 1 * jJ + .5f, transform.position.y + startY - 1 * iI, 0.0f), Quaternion.identity);
+						BallObject [i, j] = (GameObject)Instantiate (Colorballs [grid [i, j]], new Vector3 (transform.position.x + startX + 1 * column + .5f, transform.position.y + startY - 1 * row, 0.0f), Quaternion.identity);
 							BallObject [i, j].transform.parent = transform;
 							powerMangerObj.GetComponent<_PowerUpsManager>().totalTypeOfBalls(BallObject[i,j]);
 						}
                         
 					}
-					jJ++;
+					column++;
 				}
-				jJ = 0;
-				iI++;
+				column = 0;
+				row++;
 			}
 			// Balls per power unlock: 48 balls of 4 types gives 4.
 			_PowerUpsManager._collectedballs = totalElements/_PowerUpsManager._ballsTypeCount/3;
@@ -130,8 +130,8 @@ public class _MyScript1 : MonoBehaviour
 
 			_SlideScript.isSlideUp = true;//to slide up at start of the game
 			intI += lines.Length;
-			iI = 0;
-			jJ = 0;
+			row = 0;
+			column = 0;
 			isBallInst = false;
 		} 
 
