@@ -29,8 +29,8 @@ public class _RowUpAndDownScript : MonoBehaviour {
 	/// </summary>
 	public static void FollowObjSpin(float angle, GameObject followObj, _MyScript1 mScript, float angleRight) {
 		float desiredAngle = angleRight;
-		float water = followObj.transform.rotation.eulerAngles.z;
-		followObj.transform.rotation = Quaternion.Euler(0, 0, water+desiredAngle);
+		float currentAngle = followObj.transform.rotation.eulerAngles.z;
+		followObj.transform.rotation = Quaternion.Euler(0, 0, currentAngle+desiredAngle);
 			
 	}
 
