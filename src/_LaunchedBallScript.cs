@@ -34,7 +34,7 @@ public class _LaunchedBallScript : MonoBehaviour
 	float signValueOfAngle;
 	GameObject sideBarBottomChildObj;
 	int ballColWithBound;
-	public static bool cccc;
+	public static bool isNextBallDue;
 	GameObject checkObj;
 
     _RowDestroyerPowerScript rowDestPowScript;
@@ -54,7 +54,7 @@ public class _LaunchedBallScript : MonoBehaviour
         isOneTimeCollision = true;
         // Cleared by level complete or failed, which stops a landing ball from re-enabling firing.
         isLevelCompOrFailed = true;
-		cccc = true;
+		isNextBallDue = true;
 		isSideContacted = false;
 		MainObj = GameObject.Find ("MainObject");
 		followObjforMainObj = GameObject.Find ("FollowObj");
@@ -100,11 +100,11 @@ public class _LaunchedBallScript : MonoBehaviour
 
             // Layer 10 balls are excluded here; only the first qualifying hit signals the launcher
             // that a new ball is needed.
-            if (cccc && gameObject.layer != 10)
+            if (isNextBallDue && gameObject.layer != 10)
             {
                 Debug.Log("@@@@@@@@   Ball Inst-------------------------------------------------");
                 _launcherScript._isBallInstantiated = true;
-                cccc = false;
+                isNextBallDue = false;
             }
             if (collision.gameObject.tag == "Bound")
             {
