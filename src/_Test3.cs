@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class _Test3 : MonoBehaviour {
 
-	private bool xxx;
+	private bool isDrawing;
 	 
 	public LineRenderer lineRenderer;
 	 
@@ -18,8 +18,8 @@ public class _Test3 : MonoBehaviour {
 	 
 	void Update()
 	{
-		// xxx is never set here, so the sine line only draws if it is changed elsewhere.
-		if (xxx) {
+		// isDrawing is never set here, so the sine line only draws if it is changed elsewhere.
+		if (isDrawing) {
 				for (int i = 0; i < lengthOfLineRenderer; i++) {
 						Vector3 pos = new Vector3 (i * 0.5f, Mathf.Sin (i + Time.time), 0.0f);
 						lineRenderer.SetPosition (i, pos);
