@@ -180,14 +180,14 @@ public class _CheckingScript : MonoBehaviour {
 					{
 						// The effect, tally and score text all read the ball's position or name,
 						// so they must come before Destroy.
-						GameObject check = Instantiate(starParticle,mScript.BallObject[a, b].transform.position, transform.rotation) as GameObject;
-						check.transform.GetChild(2).GetComponent<ParticleSystem>().startColor = BallesColorValueGetScript.BallColor(mScript.BallObject[a,b].name);
+						GameObject starPartObj = Instantiate(starParticle,mScript.BallObject[a, b].transform.position, transform.rotation) as GameObject;
+						starPartObj.transform.GetChild(2).GetComponent<ParticleSystem>().startColor = BallesColorValueGetScript.BallColor(mScript.BallObject[a,b].name);
 						        
 						_DestroyedBallCountScript._DestBallCount(mScript.BallObject[a, b]);
 						        
 						//- Showing ten point text animation.
-						GameObject	check1		=	Instantiate(Ten_PointObj,mScript.BallObject[a, b].transform.position,transform.rotation) as GameObject;
-						check1.GetComponent <TextMesh>().color	=	BallesColorValueGetScript.BallColor(mScript.BallObject[a,b].name);
+						GameObject	tenPointObj		=	Instantiate(Ten_PointObj,mScript.BallObject[a, b].transform.position,transform.rotation) as GameObject;
+						tenPointObj.GetComponent <TextMesh>().color	=	BallesColorValueGetScript.BallColor(mScript.BallObject[a,b].name);
 						        
 						Destroy(mScript.BallObject[a, b]);
 						// A null object and grid value -3 mark the cell as empty.

@@ -82,7 +82,7 @@ public class _ColorBombPowScript : MonoBehaviour {
 					if(tempArray[a , b] == ballIndex)
 					{
 						// The effect reads the ball's position, so it is spawned before Destroy.
-						GameObject check = Instantiate(effectPartObj, mScript.BallObject[a, b].transform.position, Quaternion.identity) as GameObject;
+						GameObject effectPartInstance = Instantiate(effectPartObj, mScript.BallObject[a, b].transform.position, Quaternion.identity) as GameObject;
 
 						Destroy(mScript.BallObject[a, b]);
 						mScript.BallObject[a, b] = null;
