@@ -125,8 +125,8 @@ public class _AdjecentBallColorChangerPowerScript : MonoBehaviour
 				
 			}
 			
-			// The unlinked check runs after recolouring because the new colours can change which
-			// groups count as matching.
+			// As after any shot, the unlinked check drops balls cut off from the anchor (it reads no
+			// colours) and sets checkInt for the end-of-level checks.
 			unCheckScript.unlinkCheck (mScript);
 			print("Adj Ball Col Changer Pow scr==   "+_UnLinkedBallCheckingScript.checkInt);
 			_LevelCompletedScript.gameOver (_UnLinkedBallCheckingScript.checkInt,mScript);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A falling power-up. It is thrown with a random impulse and is counted and destroyed when it hits
+/// A ball cut loose from the grid. It is thrown with a random impulse and is counted and destroyed when it hits
 /// a bowl.
 /// </summary>
 public class _FallingEffectsScript : MonoBehaviour {

@@ -13,7 +13,7 @@ public class _LevelFailedScript : MonoBehaviour {
 
     /// <summary>
     /// Fails once throws reach the level's moves plus any granted give-up moves, with rows still
-    /// present (noOfRows of -1 or more).
+    /// present (noOfRows of 0 or more).
     /// </summary>
     public static void gameFailed(int noOfRows, _MyScript1 mScript)
     {
