@@ -28,11 +28,9 @@ public class __Test3 : MonoBehaviour {
 			
 			for (int i = 0; i < lengthOfLineRenderer; i++)
 			{
-				float timex = Time.time;
-
 				// Points are half a unit apart on x, and y follows a sine that changes over time,
 				// so the line ripples.
-				Vector3 pos = new Vector3(i * 0.5f, Mathf.Sin(i + timex), 0.0f);
+				Vector3 pos = new Vector3(i * 0.5f, Mathf.Sin(i + Time.time), 0.0f);
 				lineRenderer.SetPosition(i, pos);
 			}
 		}
