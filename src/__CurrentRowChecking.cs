@@ -109,9 +109,8 @@ public class __CurrentRowChecking : MonoBehaviour {
 		if(throwBall.Count>0)
 		{
 			int rand=Random.Range(0,throwBall.Count);
-			int a=throwBall[rand];
 			
-			return a;
+			return throwBall[rand];
 		}
 		else
 		{
