@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class __Test3 : MonoBehaviour {
 
-	bool xxx;
+	bool isDrawing;
 	public LineRenderer lineRenderer;
 	public Color c1 = Color.yellow;
 	public Color c2 = Color.red;
@@ -22,8 +22,8 @@ public class __Test3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// xxx is never set here, so this loop only runs if the field is true.
-		if(xxx)
+		// isDrawing is never set here, so this loop only runs if the field is true.
+		if(isDrawing)
 		{
 			
 			for (int i = 0; i < lengthOfLineRenderer; i++)
