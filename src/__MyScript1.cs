@@ -28,8 +28,8 @@ public class __MyScript1 : MonoBehaviour
 	
 	int startX;
 	int startY;
-	int iI;
-	int jJ;
+	int row;
+	int column;
 	
 	public static int intI;//start row for current scene
 
@@ -130,7 +130,7 @@ public class __MyScript1 : MonoBehaviour
 						
 						if(x%2==0)
 						{
-							BallObject[x,y]=(GameObject)Instantiate(Colorballs[grid[x,y]],new Vector3(gameObject.transform.position.x+startX+1*jJ,gameObject.transform.position.y+startY-1*iI,0),Quaternion.identity );
+							BallObject[x,y]=(GameObject)Instantiate(Colorballs[grid[x,y]],new Vector3(gameObject.transform.position.x+startX+1*column,gameObject.transform.position.y+startY-1*row,0),Quaternion.identity );
 							BallObject[x,y].transform.parent=transform;
 							powerMangerObj.GetComponent<__PowerUpsManager>().totalTypeOfBalls(BallObject[x,y]);
 						}
@@ -138,17 +138,17 @@ public class __MyScript1 : MonoBehaviour
 						{
 							// Odd rows are shifted half a ball to the right to form the offset
 							// grid.
-							BallObject[x,y]=(GameObject)Instantiate(Colorballs[grid[x,y]],new Vector3(gameObject.transform.position.x+startX+1*jJ+0.5f,gameObject.transform.position.y+startY-1*iI,0),Quaternion.identity );
+							BallObject[x,y]=(GameObject)Instantiate(Colorballs[grid[x,y]],new Vector3(gameObject.transform.position.x+startX+1*column+0.5f,gameObject.transform.position.y+startY-1*row,0),Quaternion.identity );
 							
 							BallObject[x,y].transform.parent=transform;
 							powerMangerObj.GetComponent<__PowerUpsManager>().totalTypeOfBalls(BallObject[x,y]);
 						}
 						
 					}
-					jJ=jJ+1;
+					column=column+1;
 				}
-				jJ=0;
-				iI=iI+1;
+				column=0;
+				row=row+1;
 			}
 			
 			// Integer division by the type count, then by 4: 48 balls of 3 types give 4.
@@ -186,8 +186,8 @@ public class __MyScript1 : MonoBehaviour
 			// intI moves on by the rows just placed, marking where the next scene's rows start.
 			intI=intI+lines.Length;
 			
-			iI=0;
-			jJ=0;
+			row=0;
+			column=0;
 			isBallInst=false;//Instantiate the Balls 
 			
 			
