@@ -39,7 +39,7 @@ public class __LaunchedBallScript : MonoBehaviour {
 
 
 	private List <Vector3>boundHitPosList = new List<Vector3>();
-	private bool ccc;
+	private bool isNextBallDue;
 
 	private __AdjecentBallDestroyPowerScript adjBallPowScript;
 	private __AdjecentBallColorChangerPowerScript adjColPowScript;
@@ -49,7 +49,7 @@ public class __LaunchedBallScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isOneTimeCollision = true ;
-		ccc=true;
+		isNextBallDue=true;
 		isSideContacted = false;
 		// Requires scene objects named MainObject, __FollowObj, _check and PowerManager, carrying
 		// the components fetched below.
@@ -111,10 +111,10 @@ public class __LaunchedBallScript : MonoBehaviour {
 		if(isOneTimeCollision)
 		{
 			isOneTimeCollision = false;
-			if(ccc)
+			if(isNextBallDue)
 			{
 				// Ensures isBallInstantiated is set only once per ball.
-				ccc=false;
+				isNextBallDue=false;
 				__launcherScript.isBallInstantiated =true;
 			}
 			if(collision.gameObject.tag== "Bound")
