@@ -77,9 +77,9 @@ public class __LaunchedBallScript : MonoBehaviour {
 	}
 	void Update(){
 		// distance of the ball from the launch area
-		float z = (Vector3.Distance(transform.position, new Vector3(0,1,0)));
+		float distance = (Vector3.Distance(transform.position, new Vector3(0,1,0)));
 		// a ball that went too far is discarded
-		if (z >= 10){
+		if (distance >= 10){
 			
 			// A ball 10 or more units from (0,1,0) still uses up a move. Launcher flags are
 			// restored so the next ball can fire, and any selected power is cancelled.
