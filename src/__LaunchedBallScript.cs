@@ -303,14 +303,14 @@ public class __LaunchedBallScript : MonoBehaviour {
 		} 
 		else
 		{
-			Vector3 vol1 = new Vector3(0,-5,0);
-			Vector3 vol2 = ballCol;
-			Vector3 vol3 = mainObj.transform.position;
+			Vector3 fixedPos = new Vector3(0,-5,0);
+			Vector3 ballColPos = ballCol;
+			Vector3 orientPos = mainObj.transform.position;
 			
-			Vector3 vl1 = vol2 - vol1;
-			Vector3 vl2 = vol3 - vol2;
+			Vector3 bPoint = ballColPos - fixedPos;
+			Vector3 cPoint = orientPos - ballColPos;
 			
-			angleSpinDir = Mathf.Asin(Vector3.Dot(vl1.normalized, vl2.normalized)) * Mathf.Rad2Deg;
+			angleSpinDir = Mathf.Asin(Vector3.Dot(bPoint.normalized, cPoint.normalized)) * Mathf.Rad2Deg;
 		}
 		
 	}
