@@ -21,18 +21,18 @@ public class __MainUpAndDownClassScript : MonoBehaviour {
 		transform.rotation = Quaternion.Slerp (transform.rotation, followObject.transform.rotation, Mathf.SmoothStep(0.0f, 1.0f, speed));
 
 		// Only z is compared, brought into -180..180 degrees, so tilts across 0 snap as well.
-		var mainDifferenceY = Mathf.DeltaAngle(transform.rotation.eulerAngles.z,followObject.transform.rotation.eulerAngles.z);
+		var diffRot = Mathf.DeltaAngle(transform.rotation.eulerAngles.z,followObject.transform.rotation.eulerAngles.z);
 
-		if (mainDifferenceY > 0) 
+		if (diffRot > 0) 
 		{
-			if (mainDifferenceY < 0.1f) 
+			if (diffRot < 0.1f) 
 			{
 				transform.rotation = followObject.transform.rotation;
 			}
 		}
-		if (mainDifferenceY < 0) 
+		if (diffRot < 0) 
 		{
-			if (mainDifferenceY > -0.1f) 
+			if (diffRot > -0.1f) 
 			{
 				transform.rotation = followObject.transform.rotation;
 			}
