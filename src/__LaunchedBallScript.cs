@@ -39,7 +39,7 @@ public class __LaunchedBallScript : MonoBehaviour {
 
 
 	private List <Vector3>boundHitPosList = new List<Vector3>();
-	private bool ccc;
+	private bool isNextBallDue;
 
 	private __AdjecentBallDestroyPowerScript adjBallPowScript;
 	private __AdjecentBallColorChangerPowerScript adjColPowScript;
@@ -49,7 +49,7 @@ public class __LaunchedBallScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isOneTimeCollision = true ;
-		ccc=true;
+		isNextBallDue=true;
 		isSideContacted = false;
 		// Requires scene objects named MainObject, __FollowObj, _check and PowerManager, carrying
 		// the components fetched below.
@@ -77,9 +77,9 @@ public class __LaunchedBallScript : MonoBehaviour {
 	}
 	void Update(){
 		// distance of the ball from the launch area
-		float z = (Vector3.Distance(transform.position, new Vector3(0,1,0)));
+		float distance = (Vector3.Distance(transform.position, new Vector3(0,1,0)));
 		// a ball that went too far is discarded
-		if (z >= 10){
+		if (distance >= 10){
 			
 			// A ball 10 or more units from (0,1,0) still uses up a move. Launcher flags are
 			// restored so the next ball can fire, and any selected power is cancelled.
@@ -111,10 +111,10 @@ public class __LaunchedBallScript : MonoBehaviour {
 		if(isOneTimeCollision)
 		{
 			isOneTimeCollision = false;
-			if(ccc)
+			if(isNextBallDue)
 			{
 				// Ensures isBallInstantiated is set only once per ball.
-				ccc=false;
+				isNextBallDue=false;
 				__launcherScript.isBallInstantiated =true;
 			}
 			if(collision.gameObject.tag== "Bound")
@@ -303,14 +303,14 @@ public class __LaunchedBallScript : MonoBehaviour {
 		} 
 		else
 		{
-			Vector3 vol1 = new Vector3(0,-5,0);
-			Vector3 vol2 = ballCol;
-			Vector3 vol3 = mainObj.transform.position;
+			Vector3 fixedPos = new Vector3(0,-5,0);
+			Vector3 ballColPos = ballCol;
+			Vector3 orientPos = mainObj.transform.position;
 			
-			Vector3 vl1 = vol2 - vol1;
-			Vector3 vl2 = vol3 - vol2;
+			Vector3 bPoint = ballColPos - fixedPos;
+			Vector3 cPoint = orientPos - ballColPos;
 			
-			angleSpinDir = Mathf.Asin(Vector3.Dot(vl1.normalized, vl2.normalized)) * Mathf.Rad2Deg;
+			angleSpinDir = Mathf.Asin(Vector3.Dot(bPoint.normalized, cPoint.normalized)) * Mathf.Rad2Deg;
 		}
 		
 	}

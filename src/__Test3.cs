@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class __Test3 : MonoBehaviour {
 
-	bool xxx;
+	bool isDrawing;
 	public LineRenderer lineRenderer;
 	public Color c1 = Color.yellow;
 	public Color c2 = Color.red;
@@ -22,17 +22,15 @@ public class __Test3 : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// xxx is never set here, so this loop only runs if the field is true.
-		if(xxx)
+		// isDrawing is never set here, so this loop only runs if the field is true.
+		if(isDrawing)
 		{
 			
 			for (int i = 0; i < lengthOfLineRenderer; i++)
 			{
-				float timex = Time.time;
-
 				// Points are half a unit apart on x, and y follows a sine that changes over time,
 				// so the line ripples.
-				Vector3 pos = new Vector3(i * 0.5f, Mathf.Sin(i + timex), 0.0f);
+				Vector3 pos = new Vector3(i * 0.5f, Mathf.Sin(i + Time.time), 0.0f);
 				lineRenderer.SetPosition(i, pos);
 			}
 		}
