@@ -15,7 +15,7 @@ public class MyScript1 : MonoBehaviour {
 	[HideInInspector]
 	public string[] LevelLines;
 
-	private int startX,startY,iI,jJ;
+	private int startX,startY,row,column;
 	public static int intI;
 	[HideInInspector]
 	public string tempBall;
@@ -77,22 +77,21 @@ public class MyScript1 : MonoBehaviour {
 										if(i%2==0)
 										{
 											// Odd rows shift 0.5 to the right to stagger the grid.
-											// iI and jJ track the row and column being placed.
-											BallObject[i,j]=(GameObject)Instantiate(Colorballs[grid[i,j]],new Vector3(gameObject.transform.position.x+startX+1.0f*jJ,gameObject.transform.position.y+startY-1.0f*iI,0),Quaternion.identity);
+											BallObject[i,j]=(GameObject)Instantiate(Colorballs[grid[i,j]],new Vector3(gameObject.transform.position.x+startX+1.0f*column,gameObject.transform.position.y+startY-1.0f*row,0),Quaternion.identity);
 											BallObject[i,j].transform.parent=this.transform;
 											powerMangerObj.GetComponent<PowerUpsManager>().totalTypeOfBalls(BallObject[i,j]);
 										}
 										else
 										{
-											BallObject[i,j]=(GameObject)Instantiate(Colorballs[grid[i,j]],new Vector3(gameObject.transform.position.x+0.5f+startX+1.0f*jJ,gameObject.transform.position.y+startY-1.0f*iI,0),Quaternion.identity);
+											BallObject[i,j]=(GameObject)Instantiate(Colorballs[grid[i,j]],new Vector3(gameObject.transform.position.x+0.5f+startX+1.0f*column,gameObject.transform.position.y+startY-1.0f*row,0),Quaternion.identity);
 											BallObject[i,j].transform.parent=this.transform;
 											powerMangerObj.GetComponent<PowerUpsManager>().totalTypeOfBalls(BallObject[i,j]);
 										}
 								}
-								jJ++;
+								column++;
 						}
-						jJ=0;
-						iI++;
+						column=0;
+						row++;
 				}
 			// Integer division, so for example 40 balls across 4 types gives 5.
 			PowerUpsManager.collectedballs=totalElements/PowerUpsManager.ballsTypeCount/2;
@@ -120,7 +119,7 @@ public class MyScript1 : MonoBehaviour {
 			CurrentRowChecking.RowCountMethod(GetComponent<MyScript1>());
 			SlideScript.isSlideUp=true;
 			intI+=lines.Length;
-			iI=0;jJ=0;		
+			row=0;column=0;		
 			isBallInst=false;
 		}
 	}
