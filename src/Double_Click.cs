@@ -4,7 +4,7 @@ public class Double_Click : MonoBehaviour
 {
 	bool one_click = false;
 	float timer_for_double_click;
-	bool sss = true;
+	bool no_double_click = true;
 	// Use this for initialization
 	void Start ()
 	{
@@ -25,7 +25,7 @@ public class Double_Click : MonoBehaviour
 			} else {
 				one_click = false;
 				gameObject.GetComponent<Rigidbody> ().AddForce (new Vector3 (0, 5, 0), ForceMode.Impulse);
-				sss = false;
+				no_double_click = false;
 			}
 		}
 		// After the delay a lone click expires, and the next click starts a new pair.
