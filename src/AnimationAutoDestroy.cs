@@ -13,8 +13,8 @@ public class AnimationAutoDestroy : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Meant to be called at the end of an animation; it removes this object and flags the play
-    /// dialog as shown.
+    /// Meant to be called at the end of an animation; it removes this object and lets the pause
+    /// dialog open.
     /// </summary>
     public void KillMePlease()
     {

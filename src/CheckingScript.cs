@@ -242,7 +242,7 @@ public class CheckingScript : MonoBehaviour
                     }
                 }
             }
-            //topLeft
+            //topRight
             if (col + 1 < 8 && row - 1 >= 0)
             {
                 if (tempArray[row - 1, col + 1] == -99)
@@ -259,7 +259,7 @@ public class CheckingScript : MonoBehaviour
                     }
                 }
             }
-            //downLeft
+            //downRight
             if (col + 1 < 8 && row + 1 < mScript.NoOfRows + mScript.NoOfMoves + 1000)
             {
                 if (tempArray[row + 1, col + 1] == -99)

@@ -21,8 +21,8 @@ public class ExchangerScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // True unless the level is both completed and failed at once, so drag is almost always
-        // applied.
+        // Both flags are true while the level runs, so drag is applied once the completed or
+        // failed dialog is on.
         if (!LevelCompletedDailogBoxScript.isCompleted || !LevelFailedDailogBoxScript.isFailed)
         {
             GetComponent<Rigidbody>().angularDrag = 1;

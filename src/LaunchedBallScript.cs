@@ -69,7 +69,7 @@ public class LaunchedBallScript : MonoBehaviour {
 				print ("After remainsMoves=="+ScoreScript.remainsMoves);
 				// World position to grid cell. Rows count down from topYpos. Even rows sit 0.5
 				// further left, so their x gets 0.5 added before rounding, and the 3 offsets
-				// startX of -3. For example, y = topYpos - 2 and x = -2.5 gives row 2, column 3.
+				// startX of -3. For example, y = topYpos - 2 and x = -2.5 gives row 2, column 1.
 				lBally=mScript.topYpos-(int)Mathf.Round(transform.position.y);	
 				if(lBally%2==0)
 					lBallx=3+(int)Mathf.Round(transform.position.x+0.5f);

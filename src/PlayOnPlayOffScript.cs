@@ -19,7 +19,8 @@ public class PlayOnPlayOffScript : MonoBehaviour {
 	[HideInInspector]
 	public GameObject colBlst;
 	/// <summary>
-	/// Starts false, so nothing opens until onReload has run once and set it to true.
+	/// Starts false, so nothing opens until AnimationAutoDestroy.KillMePlease or onReload sets it
+	/// to true.
 	/// </summary>
 	[HideInInspector]
 	public bool isDailogOn;

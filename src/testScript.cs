@@ -69,7 +69,7 @@ public class testScript : MonoBehaviour {
 				if( Physics.Raycast(startPoint,rayDirection,out hit, 1000,mask))
 				{
 				float angle1=gameObject.GetComponent<launcherScript>().angle;
-				// For near-vertical aim (66 to 113 degrees, both ends excluded) only a straight
+				// For near-vertical aim (over 65 and under 114 degrees) only a straight
 				// two-point line is drawn.
 				if(angle1>65 && angle1 <114)
 				{
