@@ -104,8 +104,7 @@ public class CurrentRowChecking : MonoBehaviour
 	{
 		if(throwBall.Count > 0)
 		{
-			int instColValue = throwBall[UnityEngine.Random.Range(0, throwBall.Count)];
-			return instColValue;
+			return throwBall[UnityEngine.Random.Range(0, throwBall.Count)];
 		}
 		else
 		{

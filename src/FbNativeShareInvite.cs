@@ -104,10 +104,9 @@ public class FbNativeShareInvite : MonoBehaviour {
 	
     void FBInvite()
     {
-        string inviteTitle = gameInviteText;
         // "app_users" limits the request dialog to friends who already use the app.
         IEnumerable<string> filters = new List<string>() { "app_users" };
-        FB.AppRequest(inviteTitle, null,null, filters,null,null,null,InviteCallBack);
+        FB.AppRequest(gameInviteText, null,null, filters,null,null,null,InviteCallBack);
 
     }
     void InviteCallBack(IAppRequestResult result)
