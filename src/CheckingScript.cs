@@ -305,8 +305,8 @@ public class CheckingScript : MonoBehaviour
 						// Child 2 of the star effect is the particle system tinted to the removed
 						// ball's colour.
 						tempParticle.transform.GetChild(2).GetComponent<ParticleSystem>().startColor = BallesColorValueGetScript.BallColor(mScript.BallObject[i, j].name);
-						GameObject testPoint = Instantiate(Ten_PointObj, mScript.BallObject[i, j].transform.position, transform.rotation) as GameObject;
-						testPoint.GetComponent<TextMesh>().color = BallesColorValueGetScript.BallColor(mScript.BallObject[i, j].name);
+						GameObject tenPointObj = Instantiate(Ten_PointObj, mScript.BallObject[i, j].transform.position, transform.rotation) as GameObject;
+						tenPointObj.GetComponent<TextMesh>().color = BallesColorValueGetScript.BallColor(mScript.BallObject[i, j].name);
 						// The ball is destroyed, its slot is nulled and its marker is reset to
 						// -99, so the next search starts from a clean array. The grid value -3
 						// records the cell as emptied.
